@@ -1,0 +1,66 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.Networking;
+using LitJson;
+//心跳功能
+public class heart : MonoBehaviour
+{
+    // Start is called before the first frame update
+    private bool t=false;
+    string devices;
+    private int i = 1;
+    void Start()
+    {
+        devices = Microphone.devices[0];
+        WWWForm form = new WWWForm();
+        System.Net.NetworkInformation.NetworkInterface[] adapters = System.Net.NetworkInformation.NetworkInterface.GetAllNetworkInterfaces();
+        usermessage.usrmac = "" + adapters[0].GetPhysicalAddress();
+        form.AddField("userId", usermessage.usrid);
+        Debug.Log(adapters[0].GetPhysicalAddress());
+        form.AddField("macAddress", usermessage.usrmac);
+        StartCoroutine(heart_message(form));
+    }
+    public IEnumerator heart_message(WWWForm form)
+    {
+        UnityWebRequest webRequest = UnityWebRequest.Post("http://203.0.113.10/vrlab/api/user.do?recordUserLog", form);
+        yield return webRequest.SendWebRequest();
+        if (webRequest.isHttpError || webRequest.isNetworkError)
+        {
+            Debug.Log(webRequest.error);
+        }
+        else
+        {
+            Debug.Log(webRequest.downloadHandler.text);
+            
+        }
+        yield return new WaitForSeconds(49.1f);
+        StartCoroutine(heart_message(form));
+        i = usermessage.net_condition();
+        if ( i == 0)
+        {
+            Time.timeScale = 0;
+            t = true;
+        }
+    }
+    // Update is called once per frame
+    void Update()
+    {
+        if(usermessage.net_condition()==1 && t==true)
+        {
+            Time.timeScale = 1;
+            i = 1;
+            t = false;
+        }
+    }
+    void OnGUI()
+    {
+        if (i == 0)
+        {
+            GUIStyle bb = new GUIStyle();
+            bb.fontSize = 50;
+            bb.normal.textColor = new Color(1, 0, 0);
+            GUI.Label(new Rect(30, 100, 70, 200), "网络连接中断，请重新连接", bb);
+        }
+    }
+}
