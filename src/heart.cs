@@ -23,7 +23,7 @@ public class heart : MonoBehaviour
     }
     public IEnumerator heart_message(WWWForm form)
     {
-        UnityWebRequest webRequest = UnityWebRequest.Post("http://203.0.113.10/vrlab/api/user.do?recordUserLog", form);
+        UnityWebRequest webRequest = UnityWebRequest.Post(usermessage.server + "/vrlab/api/user.do?recordUserLog", form);
         yield return webRequest.SendWebRequest();
         if (webRequest.isHttpError || webRequest.isNetworkError)
         {

@@ -34,7 +34,7 @@ public class login : MonoBehaviour
     }
     public IEnumerator Post_userName(WWWForm form)
     {
-        UnityWebRequest webRequest = UnityWebRequest.Post("http://203.0.113.10/vrlab/api/user.do?userLoginCheck", form);
+        UnityWebRequest webRequest = UnityWebRequest.Post(usermessage.server + "/vrlab/api/user.do?userLoginCheck", form);
         yield return webRequest.SendWebRequest();
         if (webRequest.isHttpError || webRequest.isNetworkError)
         {
@@ -56,6 +56,7 @@ public class login : MonoBehaviour
                 case 1:
                     WWWForm userId = new WWWForm();
                     userId.AddField("userId", usr.obj.userId);
+                    usermessage.usrid = usr.obj.userId;
                     usr.password = MakeSHA1(Login_PasswordField.text);
                     SceneManager.LoadScene(1);
                     break;

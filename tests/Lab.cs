@@ -1,0 +1,44 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>One start of the player, as a new process would have it: the project's statics at their
+/// first values, PlayerPrefs in a file of the test's own, and what the program prints kept.</summary>
+public sealed class Lab : IDisposable
+{
+    public readonly Player Player;
+    public readonly string Prefs;
+    readonly StringWriter output = new StringWriter();
+    readonly TextWriter console = Console.Out;
+
+    public Lab(string prefs = null)
+    {
+        foreach (var type in typeof(control).Assembly.GetTypes())
+            if (type.TypeInitializer != null) type.TypeInitializer.Invoke(null, null);
+        Prefs = prefs ?? Path.Combine(Path.GetTempPath(), "lab-prefs-" + Guid.NewGuid() + ".txt");
+        Environment.SetEnvironmentVariable("LAB_PREFS", Prefs);
+        Console.SetOut(output);
+        Player = new Player();
+    }
+
+    /// <summary>Runs the commands and gives what the last one shows.</summary>
+    public string Run(params string[] commands)
+    {
+        string shown = "";
+        foreach (var c in commands) shown = Player.Run(c);
+        return shown;
+    }
+
+    public string Output { get { return output.ToString(); } }
+
+    public T Script<T>()
+    {
+        return Engine.objects.SelectMany(o => o.Components).OfType<T>().First();
+    }
+
+    public void Dispose() { Console.SetOut(console); }
+}
