@@ -7,7 +7,8 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>One start of the player, as a new process would have it: the project's statics at their
-/// first values, PlayerPrefs in a file of the test's own, and what the program prints kept.</summary>
+/// first values, PlayerPrefs in a file of the test's own, the server setting on this machine (by
+/// default a port where nothing listens), and what the program prints kept.</summary>
 public sealed class Lab : IDisposable
 {
     public readonly Player Player;
@@ -15,8 +16,9 @@ public sealed class Lab : IDisposable
     readonly StringWriter output = new StringWriter();
     readonly TextWriter console = Console.Out;
 
-    public Lab(string prefs = null)
+    public Lab(string prefs = null, string server = "http://127.0.0.1:9")
     {
+        Environment.SetEnvironmentVariable("LAB_SERVER", server);
         foreach (var type in typeof(control).Assembly.GetTypes())
             if (type.TypeInitializer != null) type.TypeInitializer.Invoke(null, null);
         Prefs = prefs ?? Path.Combine(Path.GetTempPath(), "lab-prefs-" + Guid.NewGuid() + ".txt");
