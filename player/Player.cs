@@ -135,9 +135,12 @@ public class Player
                 ((InputField)field.GetValue(holder)).text = parts.Length > 1 ? parts[1] : "";
                 return "";
             case "click":
-                MonoBehaviour target = Scripts().FirstOrDefault(s => s.GetType().GetMethod(rest, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null) != null);
+                string[] button = rest.Split('.');
+                string method = button[button.Length - 1];
+                MonoBehaviour target = Scripts().FirstOrDefault(s => (button.Length == 1 || s.GetType().Name == button[0])
+                    && s.GetType().GetMethod(method, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null) != null);
                 if (target == null) return "no button " + rest;
-                try { target.GetType().GetMethod(rest, Type.EmptyTypes).Invoke(target, null); }
+                try { target.GetType().GetMethod(method, Type.EmptyTypes).Invoke(target, null); }
                 catch (TargetInvocationException e) { Debug.Log(e.InnerException.GetType().Name + ": " + e.InnerException.Message); }
                 Engine.ApplyPendingLoad();
                 return "";

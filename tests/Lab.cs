@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -16,11 +19,22 @@ public sealed class Lab : IDisposable
     readonly StringWriter output = new StringWriter();
     readonly TextWriter console = Console.Out;
 
+    static readonly Dictionary<FieldInfo, object> firstValues = new Dictionary<FieldInfo, object>();
+
+    /// <summary>Notes the project's statics as the assembly first has them, before any test runs.</summary>
+    [ModuleInitializer]
+    internal static void NoteFirstValues()
+    {
+        foreach (var type in typeof(control).Assembly.GetTypes())
+            foreach (var f in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+                if (!f.IsLiteral && !f.IsInitOnly) firstValues[f] = f.GetValue(null);
+    }
+
     public Lab(string prefs = null, string server = "http://127.0.0.1:9")
     {
         Environment.SetEnvironmentVariable("LAB_SERVER", server);
-        foreach (var type in typeof(control).Assembly.GetTypes())
-            if (type.TypeInitializer != null) type.TypeInitializer.Invoke(null, null);
+        foreach (var f in firstValues) f.Key.SetValue(null, f.Value);
+        usermessage.server = server;
         Prefs = prefs ?? Path.Combine(Path.GetTempPath(), "lab-prefs-" + Guid.NewGuid() + ".txt");
         Environment.SetEnvironmentVariable("LAB_PREFS", Prefs);
         Console.SetOut(output);
