@@ -76,10 +76,10 @@ namespace UnityEngine
             get
             {
                 float[,] m = Matrix();
-                double sx = Math.Clamp(-m[1, 2], -1f, 1f);
-                if (Math.Abs(sx) > 0.99999)
-                    return new Vector3(Degrees(Math.Asin(sx)), Degrees(Math.Atan2(-m[2, 0], m[0, 0])), 0);
-                return new Vector3(Degrees(Math.Asin(sx)), Degrees(Math.Atan2(m[0, 2], m[2, 2])), Degrees(Math.Atan2(m[1, 0], m[1, 1])));
+                double cx = Math.Sqrt(m[1, 0] * m[1, 0] + m[1, 1] * m[1, 1]);
+                if (cx < 1e-4)
+                    return new Vector3(Degrees(Math.Atan2(-m[1, 2], cx)), Degrees(Math.Atan2(-m[2, 0], m[0, 0])), 0);
+                return new Vector3(Degrees(Math.Atan2(-m[1, 2], cx)), Degrees(Math.Atan2(m[0, 2], m[2, 2])), Degrees(Math.Atan2(m[1, 0], m[1, 1])));
             }
         }
     }
