@@ -24,7 +24,7 @@ public partial class CircuitLabController : MonoBehaviour
             t_currenttask=false;
             currenttask.GetComponent<Renderer>().material = blueblue;
         }
-        if(thingname=="stripos"){
+        if(thingname==striggerpos.name){
             tstriggerpos = false;
             striggerpos.GetComponent<Renderer>().material = smanjian;
             striggerpos.transform.localScale = new Vector3(0.5801955f,0.5801957f,0.4675204f);
