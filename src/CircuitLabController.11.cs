@@ -294,11 +294,10 @@ public partial class CircuitLabController : MonoBehaviour
                 // put the view back where it was.
                 personweizhi = transform.position;
                 transform.localPosition = new Vector3(-0.642f, 0.7f, 1.6501f);
-                // In experiment 4 both gyroscope components are switched off while the board is
+                // In experiment 4 the gyroscope component is switched off while the board is
                 // open, so device rotation does not turn the view away from it.
                 if(control.process1 == 4)
                 {
-                    GameObject.Find("person").GetComponent<Gyroscope>().enabled = false;
                     GameObject.Find("person").GetComponent<gyroscope>().enabled = false;
                     transform.localRotation = Quaternion.Euler(0,0,0);
                 }
@@ -307,13 +306,13 @@ public partial class CircuitLabController : MonoBehaviour
             {
                 taskmodel.SetActive(false);
                 transform.position = personweizhi;
-                // Only Gyroscope is re-enabled here. The view is turned to face 180 degrees first,
-                // because experiment 4 works at the bench behind the board.
+                // The gyroscope component is re-enabled here. The view is turned to face 180
+                // degrees first, because experiment 4 works at the bench behind the board.
                 if (control.process1 == 4)
                 {
-                    GameObject.Find("person").GetComponent<Gyroscope>().enabled = false;
+                    GameObject.Find("person").GetComponent<gyroscope>().enabled = false;
                     transform.localRotation = Quaternion.Euler(0, 180, 0);
-                    GameObject.Find("person").GetComponent<Gyroscope>().enabled = true;
+                    GameObject.Find("person").GetComponent<gyroscope>().enabled = true;
                 }
             }
             if (control.process1 == 1)//判断是否在实验一
