@@ -9,13 +9,8 @@ public class BenchTests
         var lab = new Lab();
         control.type_interact = 2;
         lab.Run("load 3", "frames 1");
-        Press(lab, "cd-实验3");
+        lab.Press("cd-实验3");
         return lab;
-    }
-
-    static void Press(Lab lab, params string[] colliders)
-    {
-        foreach (var c in colliders) lab.Run("look " + c, "key JoystickButton0", "frames 1");
     }
 
     static string Meters(Lab lab)
@@ -30,13 +25,13 @@ public class BenchTests
         {
             Assert.Equal(3, lab.Script<CircuitLabController>().cd_type);
             Assert.Equal("直测法", lab.Run("show rc1_logo"));
-            Press(lab, "直流源-power");
+            lab.Press("直流源-power");
             Assert.Contains("active=True", lab.Run("show yscreen"));
             Assert.Equal("0.0000 0.0000", Meters(lab));
-            Press(lab, "直流源-output");
+            lab.Press("直流源-output");
             Assert.EndsWith("material=faliang", lab.Run("show ylightoutput"));
             Assert.Equal("08.166 000.82", Meters(lab));
-            Press(lab, "V1");
+            lab.Press("V1");
             Assert.Equal("09.1", lab.Run("show yv1show"));
             Assert.Equal("08.257 000.83", Meters(lab));
             Assert.DoesNotContain("Exception", lab.Output);
@@ -48,16 +43,16 @@ public class BenchTests
     {
         using (var lab = Bench())
         {
-            Press(lab, "直流源-power", "直流源-output", "实验三类型转换");
+            lab.Press("直流源-power", "直流源-output", "实验三类型转换");
             Assert.Equal("零示法", lab.Run("show rc1_logo"));
             Assert.Equal("08.000 181.82", Meters(lab));
-            Press(lab, "实验三类型转换");
+            lab.Press("实验三类型转换");
             Assert.Equal("短路电流", lab.Run("show rc1_logo"));
             Assert.Equal("000.00 0.4286", Meters(lab));
-            Press(lab, "实验三类型转换");
+            lab.Press("实验三类型转换");
             Assert.Equal("伏安法", lab.Run("show rc1_logo"));
             Assert.Equal("000.00 0.4278", Meters(lab));
-            Press(lab, "实验三类型转换");
+            lab.Press("实验三类型转换");
             Assert.Equal("直测法", lab.Run("show rc1_logo"));
             Assert.Equal("08.166 000.82", Meters(lab));
         }
@@ -68,17 +63,17 @@ public class BenchTests
     {
         using (var lab = Bench())
         {
-            Press(lab, "直流源-power", "直流源-output", "实验三类型转换", "实验三类型转换", "实验三类型转换");
-            Press(lab, "Cylinder021 1", "Cylinder011 1", "Cylinder001", "Cylinder031 1", "Cylinder041", "Cylinder051");
+            lab.Press("直流源-power", "直流源-output", "实验三类型转换", "实验三类型转换", "实验三类型转换");
+            lab.Press("Cylinder021 1", "Cylinder011 1", "Cylinder001", "Cylinder031 1", "Cylinder041", "Cylinder051");
             Assert.Equal("11111 .1Ω", lab.Run("show duanzuxiangtext"));
             Assert.Equal("3.0023 270.50", Meters(lab));
             // Short circuit: the load and the top two decades drop to zero and the dials are locked.
-            Press(lab, "实验三类型转换", "实验三类型转换", "实验三类型转换", "Cylinder001");
+            lab.Press("实验三类型转换", "实验三类型转换", "实验三类型转换", "Cylinder001");
             Assert.Equal("0 0 1", lab.Run("show LoadResistance") + " " + lab.Run("show Digit1k") + " " + lab.Run("show Digit100"));
             // JoystickButton2 turns the dials the other way: 0 wraps to 9.
-            Press(lab, "实验三类型转换");
+            lab.Press("实验三类型转换");
             lab.Run("key JoystickButton2", "frames 1");
-            Press(lab, "Cylinder021 1");
+            lab.Press("Cylinder021 1");
             Assert.Equal("90111 .1Ω", lab.Run("show duanzuxiangtext"));
         }
     }
@@ -88,19 +83,19 @@ public class BenchTests
     {
         using (var lab = Bench())
         {
-            Press(lab, "直流源-output", "V1");
+            lab.Press("直流源-output", "V1");
             Assert.False(lab.Script<CircuitLabController>().ty_active);
             Assert.Equal(9f, lab.Script<CircuitLabController>().V1Setpoint);
             // JoystickButton1 picks coarse 1 V steps.
             lab.Run("key JoystickButton1", "frames 1");
-            Press(lab, "直流源-power", "直流源-output");
-            for (int i = 0; i < 25; i++) Press(lab, "V1");
+            lab.Press("直流源-power", "直流源-output");
+            for (int i = 0; i < 25; i++) lab.Press("V1");
             Assert.Equal("30.0", lab.Run("show yv1show"));
             lab.Run("key JoystickButton2", "frames 1");
-            for (int i = 0; i < 35; i++) Press(lab, "V1");
+            for (int i = 0; i < 35; i++) lab.Press("V1");
             Assert.Equal("00.0", lab.Run("show yv1show"));
             // Switching the supply off takes the output with it.
-            Press(lab, "直流源-power");
+            lab.Press("直流源-power");
             Assert.False(lab.Script<CircuitLabController>().ty_active);
             Assert.EndsWith("material=myseries", lab.Run("show V1Lamp"));
             Assert.Equal("0.0000 0.0000", Meters(lab));

@@ -49,6 +49,12 @@ public sealed class Lab : IDisposable
         return shown;
     }
 
+    /// <summary>Gamepad confirms (control.type_interact 2) of the colliders in turn.</summary>
+    public void Press(params string[] colliders)
+    {
+        foreach (var c in colliders) Run("look " + c, "key JoystickButton0", "frames 1");
+    }
+
     public string Output { get { return output.ToString(); } }
 
     public T Script<T>()

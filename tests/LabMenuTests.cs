@@ -1,13 +1,7 @@
-using System.Linq;
 using Xunit;
 
 public class LabMenuTests
 {
-    static string[] Press(params string[] colliders)
-    {
-        return colliders.SelectMany(c => new[] { "look " + c, "key JoystickButton0", "frames 1" }).ToArray();
-    }
-
     static readonly string[] Toggle = { "look", "key JoystickButton3", "frames 1" };
 
     [Fact]
@@ -24,25 +18,25 @@ public class LabMenuTests
             lab.Run(Toggle);
             Assert.Equal("通关模式", lab.Run("show newtask"));
 
-            lab.Run(Press("cd-实验1"));
+            lab.Press("cd-实验1");
             Assert.Equal(1, lab3.cd_type);
             Assert.True(lab3.tl_active);
             Assert.Equal("", lab.Run("show tasksy1"));
             lab.Run(Toggle);
-            lab.Run(Press("cd-实验2"));
+            lab.Press("cd-实验2");
             Assert.Equal(2, lab3.cd_type);
             Assert.True(lab3.tl1_active);
             lab.Run(Toggle);
-            lab.Run(Press("cd-实验3"));
+            lab.Press("cd-实验3");
             Assert.Equal(3, lab3.cd_type);
             Assert.Equal("直测法", lab.Run("show rc1_logo"));
             Assert.Equal(-1.271f, lab3.transform.localPosition.z, 3);
             lab.Run(Toggle);
-            lab.Run(Press("cd-新手任务"));
+            lab.Press("cd-新手任务");
             Assert.Equal(11.86f, lab3.transform.localPosition.z, 3);
             Assert.False(CircuitLabController.menuinput);
             lab.Run(Toggle);
-            lab.Run(Press("cd-退出"));
+            lab.Press("cd-退出");
             Assert.Equal("1", lab.Run("scene"));
         }
     }

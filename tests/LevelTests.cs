@@ -16,11 +16,6 @@ public class LevelTests
         return lab;
     }
 
-    static void Press(Lab lab, params string[] colliders)
-    {
-        foreach (var c in colliders) lab.Run("look " + c, "key JoystickButton0", "frames 1");
-    }
-
     static int Step(Lab lab)
     {
         return lab.Script<CircuitLabController>().move;
@@ -33,16 +28,16 @@ public class LevelTests
         {
             Assert.Equal("实验二", lab.Run("show task"));
             Assert.StartsWith("A．双踪法", lab.Run("show task22"));
-            Press(lab, "电阻re1", "r-1", "r-千欧", "r-确认", "电容re1", "c-point", "c-1", "c-微法", "c-确认",
+            lab.Press("电阻re1", "r-1", "r-千欧", "r-确认", "电容re1", "c-point", "c-1", "c-微法", "c-确认",
                 "han-开关", "han-onoff", "shi-power", "shi-td2");
             lab.Run("frames 1");
             Assert.Equal("下一步", lab.Run("show nextcustom"));
-            Press(lab, "通关标识");
+            lab.Press("通关标识");
             Assert.StartsWith("B．椭圆法", lab.Run("show task22"));
-            Press(lab, "shi-xynew");
+            lab.Press("shi-xynew");
             lab.Run("frames 1");
             Assert.Equal("下一关", lab.Run("show nextcustom"));
-            Press(lab, "通关标识");
+            lab.Press("通关标识");
             Assert.Equal(3, control.process2);
             Assert.True(control.nextpass);
             Assert.Equal("1", lab.Run("scene"));
@@ -57,20 +52,20 @@ public class LevelTests
         using (var lab = Level(4, 4))
         {
             Assert.Equal("实验四", lab.Run("show task"));
-            Press(lab, "直流源-power", "通关标识");
+            lab.Press("直流源-power", "通关标识");
             Assert.Equal("", lab.Run("show nextcustom"));
             Assert.Equal(1, Step(lab));
-            Press(lab, "直流源-output");
+            lab.Press("直流源-output");
             lab.Run("frames 1");
             Assert.Equal("下一步", lab.Run("show nextcustom"));
-            Press(lab, "直流源-output", "通关标识");
+            lab.Press("直流源-output", "通关标识");
             Assert.Equal(1, Step(lab));
-            Press(lab, "直流源-output", "通关标识");
+            lab.Press("直流源-output", "通关标识");
             Assert.Equal(2, Step(lab));
             Assert.Equal("B.零示法测量电路开路电压", lab.Run("show task22"));
-            Press(lab, "通关标识");
+            lab.Press("通关标识");
             Assert.Equal(2, Step(lab));
-            Press(lab, "实验三类型转换", "通关标识");
+            lab.Press("实验三类型转换", "通关标识");
             Assert.Equal(3, Step(lab));
         }
     }
@@ -82,10 +77,10 @@ public class LevelTests
         {
             lab.Run("axis Vertical 1", "frames 30", "axis Vertical 0");
             Vector3 walked = lab.Script<CircuitLabController>().transform.position;
-            Press(lab, "currenttask");
+            lab.Press("currenttask");
             Assert.Contains("active=True", lab.Run("show taskmodel"));
             Assert.False(lab.Script<gyroscope>().enabled);
-            Press(lab, "taskback");
+            lab.Press("taskback");
             Assert.Contains("active=False", lab.Run("show taskmodel"));
             Assert.True(lab.Script<gyroscope>().enabled);
             Assert.Equal(walked, lab.Script<CircuitLabController>().transform.position);
@@ -99,7 +94,7 @@ public class LevelTests
     {
         using (var lab = Level(1, 1))
         {
-            Press(lab, "returnselect");
+            lab.Press("returnselect");
             Assert.Equal("1", lab.Run("scene"));
             lab.Run("frames 1");
             Assert.Contains("active=True", lab.Run("show pass_page"));

@@ -20,7 +20,7 @@ public class ScopeTests
     /// <summary>Gamepad confirms of the colliders in turn, then the gaze on nothing.</summary>
     static void Press(Lab lab, params string[] colliders)
     {
-        foreach (var c in colliders) lab.Run("look " + c, "key JoystickButton0", "frames 1");
+        lab.Press(colliders);
         lab.Run("look", "frames 1");
     }
 
