@@ -41,8 +41,6 @@ namespace UnityEngine
             return c;
         }
 
-        public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
-
         /// <summary>An engine component that the scene object is asked for is added on first ask, since
         /// the scene's objects carry them; a MonoBehaviour is found only where the scene put it; a type
         /// that is no component gives null.</summary>
