@@ -3,16 +3,6 @@ using Xunit;
 /// <summary>The two-port bench of the lab (scene 3): DC supply, resistance box, measuring modes, meters.</summary>
 public class BenchTests
 {
-    /// <summary>The lab with the gamepad, at the bench as the lab menu's cd-实验3 entry brings one there.</summary>
-    static Lab Bench()
-    {
-        var lab = new Lab();
-        control.type_interact = 2;
-        lab.Run("load 3", "frames 1");
-        lab.Press("cd-实验3");
-        return lab;
-    }
-
     static string Meters(Lab lab)
     {
         return lab.Run("show VoltDisplay") + " " + lab.Run("show bAshow");
@@ -21,7 +11,7 @@ public class BenchTests
     [Fact]
     public void SupplyLightsTheMetersAndV1StepsIt()
     {
-        using (var lab = Bench())
+        using (var lab = Lab.Gamepad("cd-实验3"))
         {
             Assert.Equal(3, lab.Script<CircuitLabController>().cd_type);
             Assert.Equal("直测法", lab.Run("show rc1_logo"));
@@ -41,7 +31,7 @@ public class BenchTests
     [Fact]
     public void ModeButtonCyclesTheFourMethods()
     {
-        using (var lab = Bench())
+        using (var lab = Lab.Gamepad("cd-实验3"))
         {
             lab.Press("直流源-power", "直流源-output", "实验三类型转换");
             Assert.Equal("零示法", lab.Run("show rc1_logo"));
@@ -61,7 +51,7 @@ public class BenchTests
     [Fact]
     public void DialsSetTheLoadExceptInShortCircuitMode()
     {
-        using (var lab = Bench())
+        using (var lab = Lab.Gamepad("cd-实验3"))
         {
             lab.Press("直流源-power", "直流源-output", "实验三类型转换", "实验三类型转换", "实验三类型转换");
             lab.Press("Cylinder021 1", "Cylinder011 1", "Cylinder001", "Cylinder031 1", "Cylinder041", "Cylinder051");
@@ -81,7 +71,7 @@ public class BenchTests
     [Fact]
     public void SupplyKnobsNeedPowerAndStayInRange()
     {
-        using (var lab = Bench())
+        using (var lab = Lab.Gamepad("cd-实验3"))
         {
             lab.Press("直流源-output", "V1");
             Assert.False(lab.Script<CircuitLabController>().ty_active);

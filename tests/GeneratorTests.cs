@@ -2,19 +2,10 @@ using Xunit;
 
 public class GeneratorTests
 {
-    static Lab Start(string choice = "cd-实验1")
-    {
-        var lab = new Lab();
-        control.type_interact = 2;
-        lab.Run("load 3", "frames 2");
-        lab.Press(choice);
-        return lab;
-    }
-
     [Fact]
     public void PowerAmplitudeEntryAndOutput()
     {
-        using (var lab = Start())
+        using (var lab = Lab.Gamepad("cd-实验1"))
         {
             lab.Press("han-开关");
             Assert.Equal("1KHZ", lab.Run("show han_canshu"));
@@ -34,7 +25,7 @@ public class GeneratorTests
     [Fact]
     public void FrequencyNegativeOffsetAndPulseDutyEntry()
     {
-        using (var lab = Start())
+        using (var lab = Lab.Gamepad("cd-实验1"))
         {
             lab.Press("han-开关", "han-频率", "han-2", "han-5", "han-相位");
             Assert.Equal("25KHZ", lab.Run("show han_canshu"));
@@ -52,7 +43,7 @@ public class GeneratorTests
     [Fact]
     public void EntriesAreLimitedCancelledOrCommittedByAnyFieldKey()
     {
-        using (var lab = Start())
+        using (var lab = Lab.Gamepad("cd-实验1"))
         {
             var gen = lab.Script<CircuitLabController>();
             lab.Press("han-开关", "han-频率", "han-9", "han-9", "han-频率");
@@ -73,7 +64,7 @@ public class GeneratorTests
     [Fact]
     public void OffPanelIgnoresKeysAndPowerOffResets()
     {
-        using (var lab = Start("cd-实验2"))
+        using (var lab = Lab.Gamepad("cd-实验2"))
         {
             var gen = lab.Script<CircuitLabController>();
             lab.Press("han-峰峰值", "han-5", "han-频率");

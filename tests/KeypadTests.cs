@@ -3,14 +3,6 @@ using Xunit;
 
 public class KeypadTests
 {
-    static Lab Start()
-    {
-        var lab = new Lab();
-        control.type_interact = 2;
-        lab.Run("load 3", "frames 2");
-        return lab;
-    }
-
     static string Trace(Lab lab)
     {
         return lab.Run("lines").Split('\n').Single(l => l.StartsWith("Line1 "));
@@ -19,7 +11,7 @@ public class KeypadTests
     [Fact]
     public void EnteredResistorAndCapacitorDriveTheRcTrace()
     {
-        using (var lab = Start())
+        using (var lab = Lab.Gamepad())
         {
             var rc = lab.Script<CircuitLabController>();
             lab.Press("cd-实验2", "han-开关", "han-onoff", "shi-power");
@@ -42,7 +34,7 @@ public class KeypadTests
     [Fact]
     public void ConfirmNeedsAUnitChosenAfterTheLastDigit()
     {
-        using (var lab = Start())
+        using (var lab = Lab.Gamepad())
         {
             var rc = lab.Script<CircuitLabController>();
             lab.Press("r-5", "r-欧姆", "r-确认");
@@ -65,7 +57,7 @@ public class KeypadTests
     [Fact]
     public void ChoosingOneKeypadClosesTheOther()
     {
-        using (var lab = Start())
+        using (var lab = Lab.Gamepad())
         {
             var rc = lab.Script<CircuitLabController>();
             lab.Press("电阻re1", "r-3", "电容re1");

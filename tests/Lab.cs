@@ -49,6 +49,17 @@ public sealed class Lab : IDisposable
         return shown;
     }
 
+    /// <summary>The lab (scene 3) in gamepad mode, as the main menu's 手柄 leaves it, with the lab
+    /// menu's entries chosen in turn.</summary>
+    public static Lab Gamepad(params string[] menuChoices)
+    {
+        var lab = new Lab();
+        control.type_interact = 2;
+        lab.Run("load 3", "frames 2");
+        lab.Press(menuChoices);
+        return lab;
+    }
+
     /// <summary>Gamepad confirms (control.type_interact 2) of the colliders in turn.</summary>
     public void Press(params string[] colliders)
     {

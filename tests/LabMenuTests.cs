@@ -7,10 +7,8 @@ public class LabMenuTests
     [Fact]
     public void MenuOpensClosesAndEntersEachChoiceByGamepad()
     {
-        using (var lab = new Lab())
+        using (var lab = Lab.Gamepad())
         {
-            control.type_interact = 2;
-            lab.Run("load 3", "frames 2");
             var lab3 = lab.Script<CircuitLabController>();
             Assert.Equal("有源二端口网络", lab.Run("show tasksy3"));
             lab.Run(Toggle);
@@ -61,10 +59,9 @@ public class LabMenuTests
     [Fact]
     public void GamepadIgnoresADwellWithoutTheButton()
     {
-        using (var lab = new Lab())
+        using (var lab = Lab.Gamepad())
         {
-            control.type_interact = 2;
-            lab.Run("load 3", "frames 2", "look cd-实验2", "frames 200");
+            lab.Run("look cd-实验2", "frames 200");
             Assert.Equal(0, lab.Script<CircuitLabController>().cd_type);
             Assert.True(CircuitLabController.menuinput);
         }

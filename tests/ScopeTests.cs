@@ -7,16 +7,6 @@ using Xunit;
 /// function generator feeding it, driven through the player.</summary>
 public class ScopeTests
 {
-    /// <summary>The lab in gamepad mode with waveform observation chosen from its menu.</summary>
-    static Lab Bench(int interact = 2)
-    {
-        var lab = new Lab();
-        control.type_interact = interact;
-        lab.Run("load 3", "frames 2");
-        if (interact == 2) Press(lab, "cd-实验1");
-        return lab;
-    }
-
     /// <summary>Gamepad confirms of the colliders in turn, then the gaze on nothing.</summary>
     static void Press(Lab lab, params string[] colliders)
     {
@@ -27,7 +17,7 @@ public class ScopeTests
     /// <summary>Scope on, generator on and its output on: the sine of 1 KHz, 1 Vpp.</summary>
     static Lab Signal()
     {
-        var lab = Bench();
+        var lab = Lab.Gamepad("cd-实验1");
         Press(lab, "shi-power", "han-开关", "han-onoff");
         return lab;
     }
@@ -158,9 +148,9 @@ public class ScopeTests
     [Fact]
     public void GazeDwellConfirmsAfterItsTimer()
     {
-        using (var lab = Bench(1))
+        using (var lab = new Lab())
         {
-            lab.Run("look cd-实验1", "frames 90");
+            lab.Run("load 3", "frames 2", "look cd-实验1", "frames 90");
             Assert.Equal(0, Scope(lab).cd_type);
             lab.Run("frames 2", "look", "frames 1");
             Assert.Equal(1, Scope(lab).cd_type);
