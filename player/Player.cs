@@ -19,10 +19,15 @@ public class Player
         Engine.Register(0, () => Scene(On("login", typeof(login), typeof(know), typeof(Logintomenu), typeof(DebugClicker))));
         Engine.Register(1, () => Scene(On("menu", typeof(MainMenu), typeof(Mainmenu), typeof(Menutologin), typeof(heart))));
         Engine.Register(2, () => Scene(On("guide", typeof(LabGuideController), typeof(Scimenu))));
-        Engine.Register(3, () => Scene(On("person", typeof(CircuitLabController), typeof(gyroscope)),
-            On("testspeech", typeof(testspeech)), On("playermove", typeof(playermove)), On("view", typeof(view)),
-            On("KeyboardMover", typeof(KeyboardMover)), On("cameramove", typeof(cameramove)), On("scroll_view", typeof(scroll_view)),
-            On("WaveLineDrawer", typeof(WaveLineDrawer)), On("export", typeof(export)), On("teststatic", typeof(teststatic))));
+        Engine.Register(3, () =>
+        {
+            List<MonoBehaviour> follow = On("cameramove", typeof(cameramove));
+            ((cameramove)follow[0]).maincamera = Object("camera1");   // the camera the head tracking turns
+            Scene(On("person", typeof(CircuitLabController), typeof(gyroscope)),
+                On("testspeech", typeof(testspeech)), On("playermove", typeof(playermove)), On("view", typeof(view)),
+                On("KeyboardMover", typeof(KeyboardMover)), follow, On("scroll_view", typeof(scroll_view)),
+                On("WaveLineDrawer", typeof(WaveLineDrawer)), On("export", typeof(export)), On("teststatic", typeof(teststatic)));
+        });
         Engine.Reset();
         Engine.Load(0);
     }

@@ -36,11 +36,8 @@ public class MovingTests
             Assert.Contains("position=(0.00, 0.50, 0.50)", lab.Run("key JoystickButton2", "frames 1", "show KeyboardMover"));
             Assert.Contains("position=(0.00, 0.00, 0.00)", lab.Run("key JoystickButton1", "frames 1", "key JoystickButton0", "frames 1", "show KeyboardMover"));
 
-            // Nothing in the lab's scripts moves maincamera: the headset does, as here.
-            var follow = lab.Script<cameramove>();
-            follow.maincamera.transform.position = new Vector3(1, 2, 3);
-            follow.maincamera.transform.rotation = Quaternion.Euler(0, 90, 0);
-            Assert.Contains("position=(1.00, 2.00, 3.00) rotation=(0.00, 90.00, 0.00)", lab.Run("frames 1", "show camera"));
+            // cameramove follows camera1, which the head tracking turns.
+            Assert.Contains("position=(0.00, 0.00, 0.00) rotation=(60.00, 315.00, 0.00)", lab.Run("gyro 30 45 0", "load 3", "frames 2", "show camera"));
         }
     }
 

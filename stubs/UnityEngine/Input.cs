@@ -80,7 +80,7 @@ namespace UnityEngine
             }
         }
 
-        public static Gyroscope gyro { get { return device ?? (device = new Gyroscope()); } }
+        public static Gyroscope gyro { get { return device ?? new Gyroscope(); } }
     }
 
     public static class Time
