@@ -32,7 +32,6 @@ public sealed class Lab : IDisposable
 
     public Lab(string prefs = null, string server = "http://127.0.0.1:9")
     {
-        Environment.SetEnvironmentVariable("LAB_SERVER", server);
         foreach (var f in firstValues) f.Key.SetValue(null, f.Value);
         usermessage.server = server;
         Prefs = prefs ?? Path.Combine(Path.GetTempPath(), "lab-prefs-" + Guid.NewGuid() + ".txt");

@@ -143,17 +143,16 @@ namespace UnityEngine
     public class Coroutine
     {
         internal readonly IEnumerator routine;
-        internal readonly MonoBehaviour owner;
         internal Func<bool> waiting;
         internal int since;
-        internal Coroutine(MonoBehaviour owner, IEnumerator routine) { this.owner = owner; this.routine = routine; }
+        internal Coroutine(IEnumerator routine) { this.routine = routine; }
     }
 
     public class MonoBehaviour : Behaviour
     {
         public Coroutine StartCoroutine(IEnumerator routine)
         {
-            var co = new Coroutine(this, routine);
+            var co = new Coroutine(routine);
             Engine.Step(co);
             return co;
         }
