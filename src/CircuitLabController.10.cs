@@ -706,9 +706,7 @@ public partial class CircuitLabController : MonoBehaviour
                 {
                     task5.GetComponent<Text>().text = "请设置单位为nF";
                     jcnf.GetComponent<Renderer>().material = faliang;
-                    // Unlike the other steps, this one tests only that jcnf exists, together with
-                    // banji and touchthing. No separate pressed flag is read for the nF key.
-                    if (banji == true && jcnf!=null && touchthing == true)
+                    if (banji == true && CapacitanceNanoFaradPressed == true && touchthing == true)
                     {
                         test4++;
                     }
@@ -893,8 +891,7 @@ public partial class CircuitLabController : MonoBehaviour
                 {
                     task5.GetComponent<Text>().text = "请设置单位为nF";
                     jcnf.GetComponent<Renderer>().material = faliang;
-                    // As in level 4, the unit step checks only that jcnf exists.
-                    if (banji == true && jcnf != null && touchthing == true)
+                    if (banji == true && CapacitanceNanoFaradPressed == true && touchthing == true)
                     {
                         test5++;
                     }

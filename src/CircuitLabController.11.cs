@@ -593,7 +593,7 @@ public partial class CircuitLabController : MonoBehaviour
                     if (move == 3)
                     {
                         task22.GetComponent<Text>().text = "B.用20KΩ电阻和0.47nF电容组成一阶RC微分电路，电路如图4所示。\n①输入f = 5KHZ、幅度为5V、占空比为50 % 的单向正脉冲信号。如图4所示，用示波器观测一阶RC微分电路的输入和输出信号，并记录信号源和示波器测量数据。\n②改为C为100nF，重复①操作。\n③在满足微分电路条件的波形中测量时间常数，并记录数据。";
-                        if (rvalue == 20000 && cvalue > 0.465 && cvalue < 0.475&&OutputEnabled && hboxing == 4 && FreqFactor == 5f && FrequencyUnits[FreqUnitIndex] == "KHZ" && AmplitudeValue == 5f && AmplitudeUnits[AmplitudeUnitIndex] == "Vpp" && DutyCycle == 50f && thboxingshuchu && TaskUnlocked&& ModeToggleEnabled)
+                        if (rvalue == 20000 && cvalue > 0.0000465 && cvalue < 0.0000475&&OutputEnabled && hboxing == 4 && FreqFactor == 5f && FrequencyUnits[FreqUnitIndex] == "KHZ" && AmplitudeValue == 5f && AmplitudeUnits[AmplitudeUnitIndex] == "Vpp" && DutyCycle == 50f && thboxingshuchu && TaskUnlocked&& ModeToggleEnabled)
                         {
                             customsmark.transform.localPosition = new Vector3(-0.8324f, 1.26f, 0.371f);
                             nextcustom.GetComponent<Text>().text = "下一步";
@@ -611,9 +611,9 @@ public partial class CircuitLabController : MonoBehaviour
                 if (move == 4)
                 {
                     task22.GetComponent<Text>().text = "B.用20KΩ电阻和0.47nF电容组成一阶RC微分电路，电路如图4所示。\n①输入f = 5KHZ、幅度为5V、占空比为50 % 的单向正脉冲信号。如图4所示，用示波器观测一阶RC微分电路的输入和输出信号，并记录信号源和示波器测量数据。\n②改为C为100nF，重复①操作。\n③在满足微分电路条件的波形中测量时间常数，并记录数据。";
-                    // The capacitance window here is 0.00465 to 0.00475. The resistance and source
-                    // checks are the same as in step 3.
-                    if (rvalue == 20000 && cvalue >0.00465  && cvalue < 0.00475&& OutputEnabled && hboxing == 4 && FreqFactor == 5f && FrequencyUnits[FreqUnitIndex] == "KHZ" && AmplitudeValue == 5f && AmplitudeUnits[AmplitudeUnitIndex] == "Vpp" && DutyCycle == 50f && thboxingshuchu && TaskUnlocked && ModeToggleEnabled)
+                    // The capacitance window here is 0.0099 to 0.0101, the 100 nF of part 2. The
+                    // resistance and source checks are the same as in step 3.
+                    if (rvalue == 20000 && cvalue >0.0099  && cvalue < 0.0101&& OutputEnabled && hboxing == 4 && FreqFactor == 5f && FrequencyUnits[FreqUnitIndex] == "KHZ" && AmplitudeValue == 5f && AmplitudeUnits[AmplitudeUnitIndex] == "Vpp" && DutyCycle == 50f && thboxingshuchu && TaskUnlocked && ModeToggleEnabled)
                     {
                         customsmark.transform.localPosition = new Vector3(-0.8324f, 1.26f, 0.371f);
                         nextcustom.GetComponent<Text>().text = "下一关";
@@ -630,7 +630,8 @@ public partial class CircuitLabController : MonoBehaviour
                     taskmodel.SetActive(true);
                     customsmark.transform.localPosition = new Vector3(200, 200, 200);
                     nextcustom.GetComponent<Text>().text = "";
-                    if (control.process2 <= control.process1)
+                    // Step A already raised process2 to process1 + 1 on a first run.
+                    if (control.process2 <= control.process1 + 1)
                         {
                             control.process2 = control.process1 + 1;
                             control.nextpass = true;
@@ -720,10 +721,24 @@ public partial class CircuitLabController : MonoBehaviour
                     {
                         task22.GetComponent<Text>().text = "D．伏安法测有源二端网络等效电阻。\n 根据伏安法侧有源二端口的原理，实验电路如图9所示，该外特性的电压UL变化范围为0~UOC之间，电流的变化范围为0~IS之间，记录数据表格如表2所示。根据测量数据，在坐标纸上做出被测电路的外特性曲线，求出曲线斜率的绝对值，即为被测电路的等效内阻。";
                         // The last step increments move straight to 5 without waiting for
-                        // confirmation. No block handles move 5 in this experiment.
+                        // confirmation, and the block below ends the experiment.
                         if (DcSourceOn&&ty_active && test3_type == 4)
                         {
                             move++;
+                            victorymusic.Play();
+                        }
+                    }
+                    if (move == 5)
+                    {
+                        move = 1;
+                        taskmodel.SetActive(true);
+                        customsmark.transform.localPosition = new Vector3(200, 200, 200);
+                        nextcustom.GetComponent<Text>().text = "";
+                        if (control.process2 <= control.process1)
+                        {
+                            control.process2 = control.process1 + 1;
+                            control.nextpass = true;
+                            SceneManager.LoadScene(1);
                         }
                     }
                 }

@@ -615,6 +615,11 @@ public partial class CircuitLabController : MonoBehaviour
         // Zero load resistance matches every resistance-box decade digit below being reset to 0.
         LoadResistance=0f;
       
+        // The lower four dials turn back by their digits' 36° steps to their rest angle.
+        Dial100.transform.Rotate(0, 0, -36 * Digit100);
+        Dial10.transform.Rotate(0, 0, -36 * Digit10);
+        Dial1.transform.Rotate(0, 0, -36 * Digit1);
+        Dial01.transform.Rotate(0, 0, -36 * Digit01);
         //电阻箱初始化
         Digit10k=0;
         Digit1k=0;
@@ -622,8 +627,7 @@ public partial class CircuitLabController : MonoBehaviour
         Digit10=0;
         Digit1=0;
         Digit01=0;
-        // Only the 10k and 1k dials get their rotation reset here; the other four dials keep
-        // whatever rotation they had, even though their digits are zeroed.
+        // The 10k and 1k dials are set to their zero rest angle.
         Dial10k.transform.localRotation =Quaternion.Euler(0f, 0, -1.979f);
         Dial1k.transform.localRotation =Quaternion.Euler(0f, 0, -1.979f);
     }

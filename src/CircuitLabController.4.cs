@@ -310,6 +310,8 @@ public partial class CircuitLabController : MonoBehaviour
 					test3_line4black.SetActive(true);
 					test3_line4red.SetActive(true);
 					bAbutton.transform.localRotation = Quaternion.Euler(0, 90, 70);
+                    // Leaving short-circuit mode takes the load back from the dials.
+                    LoadResistance = 10f * Digit10k + Digit1k + 0.1f * Digit100 + 0.01f * Digit10 + 0.001f * Digit1 + 0.0001f * Digit01;
 					break;
 				default:
 					break;
@@ -847,6 +849,7 @@ public partial class CircuitLabController : MonoBehaviour
         screen1.SetActive(false);
         screen2.SetActive(false);
         screen3.SetActive(false);
+        sscreen_type = 0;
         screen1_danwei.SetActive(false);
         screen2_danwei.SetActive(false);
         screen3_danwei.SetActive(false);

@@ -34,7 +34,7 @@ public partial class CircuitLabController : MonoBehaviour
                 han_canshu.GetComponent<UnityEngine.UI.Text>().text = FreqFactor + FrequencyUnits[FreqUnitIndex];
                 han_canshu1.GetComponent<UnityEngine.UI.Text>().text = AmplitudeValue + AmplitudeUnits[AmplitudeUnitIndex];
                 han_canshu2.GetComponent<UnityEngine.UI.Text>().text = DcOffset + ofesst[OffsetUnitIndex];
-                hsine.GetComponent<Renderer>().material = faliang;
+                hsquare.GetComponent<Renderer>().material = faliang;
                 hscreen.GetComponent<Renderer>().material = hmfbpl;
             }
             // hboxing is 1 after a power-off reset, so a normal power-on shows the sine frequency
@@ -117,6 +117,15 @@ public partial class CircuitLabController : MonoBehaviour
             rc_type = 1;
             // The duty cycle goes back to 50. The commit step limits it to the range 1 to 99.
             DutyCycle = 50;
+            // The focus goes back to frequency, the field the power-on screen shows, and a
+            // pending keypad entry is dropped as the cancel key drops it.
+            hfunction = 1;
+            Offset = 1;
+            ScaleFactorA = 1;
+            thp = false;
+            hjpz = 0;
+            thjpsyz = false;
+            han_jianpanzhi.GetComponent<UnityEngine.UI.Text>().text = "";
         }
         // Everything below runs only while the generator is on. It handles waveform selection,
         // field selection, keypad entry, commit and the output toggle.
@@ -133,7 +142,7 @@ public partial class CircuitLabController : MonoBehaviour
                 FlagPrimary = true;
                 
                 {
-                    hsine.GetComponent<Renderer>().material = faliang;
+                    hsquare.GetComponent<Renderer>().material = faliang;
                     hscreen.GetComponent<Renderer>().material = hmfbpl; han_canshu.GetComponent<UnityEngine.UI.Text>().text = FreqFactor + FrequencyUnits[FreqUnitIndex]; han_canshu3.GetComponent<UnityEngine.UI.Text>().text = "";
                 }
             }

@@ -365,8 +365,10 @@ public partial class CircuitLabController : MonoBehaviour
 		Debug.Log(SweepScale / (AngularFreq*2));
 
         // The halving must stay after the range branches, since they assign VerticalScale.
-        // OffsetScale is not halved. When no voltage branch matched, this halves the value left
-        // from the previous call.
-        VerticalScale = VerticalScale / 2;
+        // OffsetScale is not halved. When no voltage branch matched (a sum below 1), the value
+        // left from the previous call is kept as it is.
+        if (v_value + o_value >= 1) {
+            VerticalScale = VerticalScale / 2;
+        }
 	}
 }

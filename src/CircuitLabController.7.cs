@@ -158,6 +158,7 @@ public partial class CircuitLabController : MonoBehaviour {
                 screen1.SetActive(false);
             screen2.SetActive(false);
             screen3.SetActive(false);
+            sscreen_type = 0;
             screen1_danwei.SetActive(false);
             screen2_danwei.SetActive(false);
             screen3_danwei.SetActive(false);
@@ -851,23 +852,27 @@ public partial class CircuitLabController : MonoBehaviour {
         trigVoltage = tripos / (float)0.014;
         trigVoltage /= (A_coefficient[VoltExponent] * 2);
         print(trigVoltage);
-        if (trigVoltage < 1000)
+        if (Mathf.Abs(trigVoltage) < 1000)
         {
             trig_voltage.GetComponent<Text>().text = trigVoltage + "mV";
         }
-        if (trigVoltage >= 1000)
+        if (Mathf.Abs(trigVoltage) >= 1000)
         {
             trig_voltage.GetComponent<Text>().text = trigVoltage / 1000 + "V";
         }
-        // Each call starts a new timer. A timer started earlier can hide trigger_line before the
-        // most recent one expires.
-        StartCoroutine(SortBagTimer());
+        // Each call starts a new timer. Only the most recent one hides trigger_line.
+        StartCoroutine(SortBagTimer(++trigline_timer));
     }
 
-    IEnumerator SortBagTimer()
+    private int trigline_timer = 0;
+
+    IEnumerator SortBagTimer(int timer_id)
     {
         yield return new WaitForSeconds(1f);
-        trigger_line.SetActive(false);
+        if (timer_id == trigline_timer)
+        {
+            trigger_line.SetActive(false);
+        }
     }
 
     /// <summary>
@@ -994,10 +999,11 @@ public partial class CircuitLabController : MonoBehaviour {
         if (banji && tsvscale && SceneLocked) {
             // Channel 1's volt/div index is kept within 0 to 12. trigoffest is rescaled by the
             // ratio of the new A_coefficient to the old one, so the trigger stays at the same
-            // voltage after the scale change.
+            // voltage after the scale change, and the marker is moved to match.
             if (VoltExponent > 0&&tl_active) { 
                 VoltExponent--;FlagPrimary=true;
                 trigoffest = trigoffest*A_coefficient[VoltExponent]/A_coefficient[VoltExponent + 1];//调整线
+                trigger_pos_control(trigoffest);
             }
             banji = false;
             StdVoltUnit1.GetComponent<Text>().text = VoltUnits[VoltExponent];
@@ -1016,6 +1022,7 @@ public partial class CircuitLabController : MonoBehaviour {
             if (VoltExponent < 12&&tl_active) { 
                 VoltExponent++;FlagPrimary=true;
                 trigoffest = trigoffest*A_coefficient[VoltExponent]/A_coefficient[VoltExponent - 1];//调整线
+                trigger_pos_control(trigoffest);
             }
             banji = false;
 

@@ -621,12 +621,15 @@ void drawsquare2(float A21, int type)//输入信号清除 CH2~实现同步//
                 }
 
 
+                if (q > X_allpoint) q = X_allpoint;
+                if (q < -X_allpoint) q = -X_allpoint;
+                float xoffest_modify = q * x_point;
 
                for (int i = -X_allpoint - q; i < 0; i++) 
                {
                   
                        CurrentX = i * x_point;              //|i：数列从小至大
-                       PointX = CurrentX - osctcenter + xoffest;  //CurrentX：X轴坐标值转换
+                       PointX = CurrentX - osctcenter + xoffest_modify;  //CurrentX：X轴坐标值转换
                                                          //PointX：转为直角坐标（以gnd1 0.3124 槽口后0.0941）
 
 
@@ -651,8 +654,8 @@ void drawsquare2(float A21, int type)//输入信号清除 CH2~实现同步//
                 
                        CurrentX = i * x_point;              
                        // Unlike the CH1 square, CH2 has no trigger offset. Its start always
-                       // follows xoffest.
-                       PointX = CurrentX - osctcenter + xoffest;  
+                       // follows xoffest, through q.
+                       PointX = CurrentX - osctcenter + xoffest_modify;  
                        if (i % Period < duty1)
                        {
                            PointY = cha1_bottmpz;

@@ -18,15 +18,15 @@ public partial class CircuitLabController : MonoBehaviour {
             CapacitanceProbe.transform.localPosition = new UnityEngine.Vector3(-100, 100, 100);
             CapacitanceDisplay.GetComponent<Text>().text = "";
             CapacitanceInputEnabled = false;
-            banji = false; CapacitanceAccumulated = 0; tcp = false; CapacitanceDivisor = 1; i_rzero = 0; i_czero = 0; 
+            banji = false; CapacitanceAccumulated = 0; tcp = false; CapacitanceDivisor = 1; CapacitanceUnit = 0; i_rzero = 0; i_czero = 0; 
         }
         // This mirrors the resistor switch above: the resistor probe is moved out of view and its
-        // value, point flag and scale are reset.
+        // value, point flag, scale and unit are reset.
         if (tdianrong == true && banji == true) {
             CapacitanceProbe.transform.localPosition = new UnityEngine.Vector3(-0.6046969f, 1.115422f, 0.5163271f);
             ResistanceProbe.transform.localPosition = new UnityEngine.Vector3(-100, 100, -100);
             ResistanceDisplay.GetComponent<Text>().text = "";
-            ResistanceAccumulated = 0; ResistancePointActive = false; RdScale = 1; CapacitanceInputEnabled = true; ResistanceInputEnabled = false; banji = false; i_rzero = 0; i_czero = 0; 
+            ResistanceAccumulated = 0; ResistancePointActive = false; RdScale = 1; ResistanceUnit = 0; CapacitanceInputEnabled = true; ResistanceInputEnabled = false; banji = false; i_rzero = 0; i_czero = 0; 
         }
         // 链接到点阻控制台
         if (ResistanceInputEnabled == false) {

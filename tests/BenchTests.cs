@@ -62,6 +62,7 @@ public class BenchTests
             Assert.Equal("0 0 1", lab.Run("show LoadResistance") + " " + lab.Run("show Digit1k") + " " + lab.Run("show Digit100"));
             // JoystickButton2 turns the dials the other way: 0 wraps to 9.
             lab.Press("实验三类型转换");
+            Assert.Equal("00111 .1Ω", lab.Run("frames 1", "show duanzuxiangtext"));
             lab.Run("key JoystickButton2", "frames 1");
             lab.Press("Cylinder021 1");
             Assert.Equal("90111 .1Ω", lab.Run("show duanzuxiangtext"));

@@ -67,6 +67,12 @@ public class LevelTests
             Assert.Equal(2, Step(lab));
             lab.Press("实验三类型转换", "通关标识");
             Assert.Equal(3, Step(lab));
+            lab.Press("实验三类型转换");
+            lab.Run("frames 1");
+            lab.Press("通关标识", "实验三类型转换");
+            lab.Run("frames 1");
+            Assert.Equal(5, control.process2);
+            Assert.Equal("1", lab.Run("scene"));
         }
     }
 

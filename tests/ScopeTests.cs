@@ -146,6 +146,20 @@ public class ScopeTests
     }
 
     [Fact]
+    public void AutoSetKeepsTheVoltScaleWhenAmplitudeAndOffsetCancel()
+    {
+        using (var lab = Lab.Gamepad("cd-实验1"))
+        {
+            // 1 Vpp with an offset of -1 V, output off: the sum matches no volt range.
+            Press(lab, "shi-power", "han-开关", "han-偏置", "han-1", "han-neg", "han-0", "han-0", "han-0", "han-频率");
+            Press(lab, "shi-autoset-new");
+            float scale = Scope(lab).VerticalScale;
+            Press(lab, "shi-autoset-new");
+            Assert.Equal(scale, Scope(lab).VerticalScale);
+        }
+    }
+
+    [Fact]
     public void GazeDwellConfirmsAfterItsTimer()
     {
         using (var lab = new Lab())
