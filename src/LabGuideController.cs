@@ -126,8 +126,8 @@ public class LabGuideController : MonoBehaviour
 		testraycast();
 		yishanyisanliangjingjing();
 		// The back target is also confirmed through banji, so in gaze mode three seconds on "返回"
-		// also leaves the scene.
-		if (Input.GetKeyDown(KeyCode.JoystickButton1) || (banji && BackSelected))
+		// also leaves the scene. Stage 5 waits for JoystickButton1 itself, so there it does not go back.
+		if ((Input.GetKeyDown(KeyCode.JoystickButton1) && control.process != 5) || (banji && BackSelected))
 		{
 			SceneManager.LoadScene(1);
 		}
@@ -190,12 +190,13 @@ public class LabGuideController : MonoBehaviour
 		//测试用电阻
 		if (e.name == "电阻") {
 			ResistorSelected = true;
-			// While gazed at, the resistor is drawn at unit scale. Confirming step 2/1 puts back
-			// its scene scale.
+			// While gazed at, the resistor is drawn at unit scale. Looking away or confirming step
+			// 2/1 puts back its scene scale.
 			ResistorObject.transform.localScale = new Vector3(1.0f, 1.0f, 1.0f);
 		}
 		if (e.name != "电阻" && ResistorSelected) {
 			ResistorSelected = false;
+			ResistorObject.transform.localScale = new Vector3(0.374128f, 0.393701f, 0.393701f);
 		}
 
 		///键盘1

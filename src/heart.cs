@@ -12,7 +12,7 @@ public class heart : MonoBehaviour
     private int i = 1;
     void Start()
     {
-        devices = Microphone.devices[0];
+        devices = Microphone.devices.Length > 0 ? Microphone.devices[0] : null;
         WWWForm form = new WWWForm();
         System.Net.NetworkInformation.NetworkInterface[] adapters = System.Net.NetworkInformation.NetworkInterface.GetAllNetworkInterfaces();
         usermessage.usrmac = "" + adapters[0].GetPhysicalAddress();
@@ -34,6 +34,7 @@ public class heart : MonoBehaviour
             Debug.Log(webRequest.downloadHandler.text);
             
         }
+        webRequest.Dispose();
         yield return new WaitForSeconds(49.1f);
         StartCoroutine(heart_message(form));
         i = usermessage.net_condition();

@@ -65,6 +65,7 @@ public class login : MonoBehaviour
                     break;
             }
         }
+        webRequest.Dispose();
     }
     public void send_userName()
     {
@@ -80,6 +81,7 @@ public class login : MonoBehaviour
         SHA1CryptoServiceProvider sha1 = new SHA1CryptoServiceProvider();  
         byte[] bytes_in = System.Text.Encoding.UTF8.GetBytes(originalText);
         byte[] bytes_out = sha1.ComputeHash(bytes_in);
+        sha1.Dispose();
         string result="";
         foreach (byte b in bytes_out)
         {

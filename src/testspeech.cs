@@ -113,19 +113,19 @@ public class testspeech : MonoBehaviour {
             // cd_type is 3) and the field of view is at most 55.4.
             if ((person.transform.localPosition.z <= 1.11797f && camera1.fieldOfView <= 55.4f && cd_type != 3) || (person.transform.localPosition.z >= -1.23f && camera1.fieldOfView <= 55.4f && cd_type == 3))
             {
-                // Note the mix: the first test reads move_str, the second reads speech_str, so a
-                // short form like "停" only acts while it is still the latest recognised text.
-                if (move_str == "停止" || speech_str == "停")
+                // Both the word and its short form are read from move_str, so either one keeps
+                // acting until another movement word or tvoice_stop replaces it.
+                if (move_str == "停止" || move_str == "停")
                 {
                     control.voice_moving = false;
                 }
-                if (move_str == "向前" || speech_str == "前进")
+                if (move_str == "向前" || move_str == "前进")
                 {
                     Debug.Log("gxhs");
                     camera1.fieldOfView -= 0.2f;
                     camera2.fieldOfView -= 0.2f;
                 }
-                if (move_str == "向后" || speech_str == "后退")
+                if (move_str == "向后" || move_str == "后退")
                 {
                     camera1.fieldOfView += 0.2f;
                     camera2.fieldOfView += 0.2f;
@@ -140,50 +140,50 @@ public class testspeech : MonoBehaviour {
                 camera2.fieldOfView = 55.4f;
                 if (cd_type != 3)
                 {
-                    if (move_str == "停止" || speech_str == "停")
+                    if (move_str == "停止" || move_str == "停")
                     {
                         control.voice_moving = false;
                     }
-                    if (move_str == "向前" || speech_str == "前进")
+                    if (move_str == "向前" || move_str == "前进")
                     {
                         person.transform.Translate(Vector3.forward * moveSpeed);
                     }
-                    if (move_str == "向后" || speech_str == "后退")
+                    if (move_str == "向后" || move_str == "后退")
                     {
                         person.transform.Translate(Vector3.forward * moveSpeed * -1);
 
                     }
-                    if (move_str == "向左" || speech_str == "左移")
+                    if (move_str == "向左" || move_str == "左移")
                     {
                         person.transform.Translate(Vector3.left * moveSpeed);
 
                     }
-                    if (move_str == "向右" || speech_str == "右移")
+                    if (move_str == "向右" || move_str == "右移")
                     {
                         person.transform.Translate(Vector3.right * moveSpeed);
                     }
                 }
                 else
                 {
-                    if (move_str == "停止" || speech_str == "停")
+                    if (move_str == "停止" || move_str == "停")
                     {
                         control.voice_moving = false;
                     }
-                    if (move_str == "向前" || speech_str == "前进")
+                    if (move_str == "向前" || move_str == "前进")
                     {
                         person.transform.Translate(Vector3.forward * moveSpeed * -1);
                     }
-                    if (move_str == "向后" || speech_str == "后退")
+                    if (move_str == "向后" || move_str == "后退")
                     {
                         person.transform.Translate(Vector3.forward * moveSpeed);
 
                     }
-                    if (move_str == "向左" || speech_str == "左移")
+                    if (move_str == "向左" || move_str == "左移")
                     {
                         person.transform.Translate(Vector3.left * moveSpeed * -1);
 
                     }
-                    if (move_str == "向右" || speech_str == "右移")
+                    if (move_str == "向右" || move_str == "右移")
                     {
                         person.transform.Translate(Vector3.right * moveSpeed * -1);
                     }

@@ -44,8 +44,10 @@ public class TutorialTests
             Assert.Equal(5, control.process);
             Assert.Equal("请按下微积分电路切换键，切换到微分状态", lab.Run("show task1"));
 
-            // Stage 5 asks for JoystickButton1, which Update also takes as "back" (GetKeyDown).
-            Assert.Equal("1", lab.Run("key JoystickButton1", "frames 1", "scene"));
+            // Stage 5 asks for JoystickButton1, which is "back" (GetKeyDown) at the other stages.
+            Assert.Equal("请再次按下微积分电路切换键，切换到积分状态", lab.Run("key JoystickButton1", "frames 2", "show task1"));
+            Assert.Equal("2", lab.Run("scene"));
+            Assert.Equal("1", lab.Run("key JoystickButton1", "frames 2", "key JoystickButton1", "frames 1", "scene"));
         }
     }
 

@@ -54,6 +54,19 @@ public class VoiceTests
     }
 
     [Fact]
+    public void ShortMovementWordKeepsWalkingAfterTheRecognizerStatus()
+    {
+        using (var lab = new Lab())
+        {
+            lab.Run("load 3", "frames 1", "say 菜单", "frames 2", "say 前进", "frames 10");
+            var body = lab.Script<testspeech>().person.transform;
+            float z = body.position.z;
+            lab.Run("say 结束录音啦", "frames 10");
+            Assert.Equal(z + 0.06f, body.position.z, 4);
+        }
+    }
+
+    [Fact]
     public void ModeWordsWaitForZoomOutAndGamepadModeIgnoresWords()
     {
         using (var lab = new Lab())
