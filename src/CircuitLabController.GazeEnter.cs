@@ -17,12 +17,12 @@ using UnityEngine;
             // targetPos is 2 units out along the view direction. With the camera at (0, 1.6, 0)
             // looking along +z, originPos is (0, 1.5, 0) and targetPos is (0, 1.5, 2). The marker
             // is parked there when nothing is hit.
-            targetPos = originPos + camera1.transform.forward * 2;
+            targetPos = originPos + camera1.transform.forward * maxDistance;
            
 
             // The 2-unit length matches targetPos, so a control is picked only if it lies within 2
             // units of the ray origin.
-            if (Physics.Raycast(new Ray(originPos,direction), out hit, 2))
+            if (Physics.Raycast(new Ray(originPos,direction), out hit, maxDistance))
             {
 
                 // When the ray moves straight from one named collider to another, testraycastout
