@@ -193,13 +193,13 @@ public partial class CircuitLabController : MonoBehaviour
                 //伏安法测电池内阻在电池内阻-外阻并非很大-否则因为电压计读数的可能产生的误差较大
                 if (trigger_ytomul == true && ty_active == true)
                 {
-                    // The variable i here is a voltage, the same scaled supply value as in mode 1.
-                    float i = 0.9073587f * V1Setpoint;
+                    // The battery's EMF, the same scaled supply value as in mode 1.
+                    float emf = 0.9073587f * V1Setpoint;
                     // Total resistance: BaseResistance in series with LoadResistance in parallel
                     // with a fixed 10000, the voltmeter branch. For LoadResistance 5 this gives
                     // BaseResistance + about 4.9975.
                     float r = BaseResistance + 10000*LoadResistance/(10000+LoadResistance);
-                    yA1_output = i/r;
+                    yA1_output = emf/r;
                     if (yA1_output < 0.4f)
 					{
 						CurrentLed.GetComponent<Renderer>().material = LowCurrentMaterial;
@@ -212,9 +212,9 @@ public partial class CircuitLabController : MonoBehaviour
 						bAshow.GetComponent<Text>().text = yA1_output.ToString("0.0000") + "";
 					}
 
-                    // Terminal voltage across the parallel part, i × (r − BaseResistance) / r, a
-                    // voltage-divider share of i.
-                    yv1_output = i * (r-BaseResistance) / r;
+                    // Terminal voltage across the parallel part, emf × (r − BaseResistance) / r, a
+                    // voltage-divider share of emf.
+                    yv1_output = emf * (r-BaseResistance) / r;
                     if (yv1_output >= 4f)
 					{
 						VoltLed.GetComponent<Renderer>().material = Material40V;
