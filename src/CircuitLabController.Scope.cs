@@ -41,12 +41,12 @@ public partial class CircuitLabController : MonoBehaviour {
                     case 2:
                         // For waveform 2 the readout is divided by 0.707. For example, 707 becomes
                         // about 1000.
-                        temp_vpp = temp_vpp/(float)(0.707);
+                        temp_vpp = temp_vpp/0.707f;
                         break;
                     case 3:
                         // For waveform 3 the readout is multiplied by 1.732 and then divided by
                         // 0.707. For example, 100 becomes about 245.
-                        temp_vpp = temp_vpp*1.732f/(float)(0.707);
+                        temp_vpp = temp_vpp*1.732f/0.707f;
                         break;
                 }
             }
@@ -540,10 +540,10 @@ public partial class CircuitLabController : MonoBehaviour {
                                     v_value = v_value*2;
                                     break;
                                 case 2:
-                                    v_value = v_value/(float)(0.707);
+                                    v_value = v_value/0.707f;
                                     break;
                                 case 3:
-                                    v_value = v_value*1.732f/(float)(0.707);
+                                    v_value = v_value*1.732f/0.707f;
                                     break;
                             }
                         }            
@@ -679,10 +679,10 @@ public partial class CircuitLabController : MonoBehaviour {
                                         v_value = v_value*2;
                                         break;
                                     case 2:
-                                        v_value = v_value/(float)(0.707);
+                                        v_value = v_value/0.707f;
                                         break;
                                     case 3:
-                                        v_value = v_value*1.732f/(float)(0.707);
+                                        v_value = v_value*1.732f/0.707f;
                                         break;
                                 }
                             }  
@@ -849,7 +849,7 @@ public partial class CircuitLabController : MonoBehaviour {
         float trigVoltage = 0;
         // tripos is converted to millivolts as tripos / 0.014 / (2·A_coefficient[VoltExponent]).
         // For example, with tripos 0.014 and a coefficient of 0.5 the readout is 1mV.
-        trigVoltage = tripos / (float)0.014;
+        trigVoltage = tripos / 0.014f;
         trigVoltage /= (A_coefficient[VoltExponent] * 2);
         print(trigVoltage);
         if (Mathf.Abs(trigVoltage) < 1000)
@@ -913,7 +913,7 @@ public partial class CircuitLabController : MonoBehaviour {
             // The trigger moves in steps of 0.0014. The limits 0.0548 and -0.0562 stop it near
             // ±0.0576, where trigger_pos_control pins the marker.
             if (trigoffest < 0.0548) { 
-            trigoffest+=(float)0.0014;          
+            trigoffest+=0.0014f;          
             }
             trigger_pos_control(trigoffest);
         }
@@ -922,7 +922,7 @@ public partial class CircuitLabController : MonoBehaviour {
             banji = false;
             if (trigoffest > -0.0562)
             {
-                trigoffest -= (float)0.0014; 
+                trigoffest -= 0.0014f; 
             }
             trigger_pos_control(trigoffest);
         }
@@ -932,7 +932,7 @@ public partial class CircuitLabController : MonoBehaviour {
             // The horizontal offset changes only inside ±0.0925, and a change forces the active
             // channels to redraw so the traces shift.
             if (xoffest < 0.0925 ) { 
-            xoffest += (float)0.00185;           
+            xoffest += 0.00185f;           
                 if(tl_active){FlagPrimary=true;}
                 if(tl1_active){FlagSecondary=true;}
 
@@ -942,7 +942,7 @@ public partial class CircuitLabController : MonoBehaviour {
         if (tsleftright  && banji && SceneLocked) {
             banji = false;
             if (xoffest > -0.0925) { 
-            xoffest -= (float)0.00185;            
+            xoffest -= 0.00185f;            
                 if(tl_active){FlagPrimary=true;}
                 if(tl1_active){FlagSecondary=true;}             
             }
@@ -953,7 +953,7 @@ public partial class CircuitLabController : MonoBehaviour {
             // Vertical steps of 0.0072 fall within ±0.0576, which is the same range as the trigger
             // marker.
             if (yoffest < 0.0576) { 
-                yoffest += (float)0.0072;
+                yoffest += 0.0072f;
                 gnd_control(yoffest); 
                 if (tl_active){
                 FlagPrimary = true;
@@ -965,7 +965,7 @@ public partial class CircuitLabController : MonoBehaviour {
             banji = false;
             if (yoffest1 < 0.0576)
             {
-                yoffest1 += (float)0.0072;
+                yoffest1 += 0.0072f;
                 gnd1_control(yoffest1);
                 if (tl1_active)
                 {
@@ -976,7 +976,7 @@ public partial class CircuitLabController : MonoBehaviour {
         if (tsupdown && banji && SceneUnlocked) {
             banji = false;
             if (yoffest > -0.0576) { 
-            yoffest -= (float)0.0072;
+            yoffest -= 0.0072f;
             gnd_control(yoffest);   
                 if (tl_active){
                 FlagPrimary = true;
@@ -988,7 +988,7 @@ public partial class CircuitLabController : MonoBehaviour {
             banji = false;
             if (yoffest1 > -0.0576)
             {
-                yoffest1 -= (float)0.0072;
+                yoffest1 -= 0.0072f;
                 gnd1_control(yoffest1);
                 if (tl1_active)
                 {
