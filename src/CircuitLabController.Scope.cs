@@ -861,12 +861,12 @@ public partial class CircuitLabController : MonoBehaviour {
             trig_voltage.GetComponent<Text>().text = trigVoltage / 1000 + "V";
         }
         // Each call starts a new timer. Only the most recent one hides trigger_line.
-        StartCoroutine(SortBagTimer(++trigline_timer));
+        StartCoroutine(TriggerLineTimer(++trigline_timer));
     }
 
     private int trigline_timer = 0;
 
-    IEnumerator SortBagTimer(int timer_id)
+    IEnumerator TriggerLineTimer(int timer_id)
     {
         yield return new WaitForSeconds(1f);
         if (timer_id == trigline_timer)
