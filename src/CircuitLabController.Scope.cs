@@ -846,10 +846,9 @@ public partial class CircuitLabController : MonoBehaviour {
             trigger_center.transform.localRotation = Quaternion.Euler(-180, 0, 0);
             trigger_line.SetActive(true);
         }
-        float trigVoltage = 0;
         // tripos is converted to millivolts as tripos / 0.014 / (2·A_coefficient[VoltExponent]).
         // For example, with tripos 0.014 and a coefficient of 0.5 the readout is 1mV.
-        trigVoltage = tripos / 0.014f;
+        float trigVoltage = tripos / 0.014f;
         trigVoltage /= (A_coefficient[VoltExponent] * 2);
         print(trigVoltage);
         if (Mathf.Abs(trigVoltage) < 1000)

@@ -135,8 +135,7 @@ void drawgnd2()
             line = new VectorLine("Line", points, texture, Line_width, LineType.Continuous);
                 
             //获取CH1 起始点  确保同步
-			float countx = 0;
-	        countx = getCH1_sin_Xposition();
+			float countx = getCH1_sin_Xposition();
 
 
             // The loop always produces 2*X_allpoint+1 samples, centred on osctcenter.
@@ -226,10 +225,9 @@ void drawgnd2()
 	}
 
 
-	float countx = 0;
 	// CH2 reuses the CH1 trigger phase so both traces stay time-aligned. offest adds only the RC
 	// phase shift on top of it.
-	countx = getCH1_sin_Xposition();
+	float countx = getCH1_sin_Xposition();
 
 	Ground2Object.SetActive(true);
 		
@@ -500,8 +498,7 @@ void drawsquare()  // square wave//输入信号清除 CH1   ~实现同步
 
 
 
-		int q1 = 0;		
-	        q1 = getCH1_square_Xposition((int)Period);
+		int q1 = getCH1_square_Xposition((int)Period);
 
 		float xoffest_modify = xoffest;
 		// A nonzero random offset means the trigger missed, and it replaces the xoffest-based
@@ -765,8 +762,7 @@ void drawramp()
 
             line = new VectorLine("Line", points, texture, Line_width, LineType.Continuous);
 
-	        float countx = 0;
-	        countx = getCH1_ramp_Xposition();
+	        float countx = getCH1_ramp_Xposition();
 
 
             for (int i = -X_allpoint; i <= X_allpoint; i++)
@@ -881,8 +877,7 @@ void drawpulse() //输入信号清除 CH1
 
 
 
-	      int q1 = 0;		
-	        q1 = getCH1_square_Xposition((int)Period);
+	      int q1 = getCH1_square_Xposition((int)Period);
 
 		float xoffest_modify = xoffest;
 		if (q1!=0)
@@ -1173,8 +1168,7 @@ float Calculation_coefficient(float T_RC)
 
 
 
-            int q1 = 0;
-            q1 = getCH1_square_Xposition((int)Period);
+            int q1 = getCH1_square_Xposition((int)Period);
             float xoffest_modify = xoffest;
             if (q1 != 0)
             {
@@ -1365,8 +1359,7 @@ float Calculation_coefficient(float T_RC)
            long period1 = 0;
 
             
-           int q1 = 0;
-            q1 = getCH1_square_Xposition((int)Period);
+           int q1 = getCH1_square_Xposition((int)Period);
             float xoffest_modify = xoffest;
             if (q1 != 0)
             {
