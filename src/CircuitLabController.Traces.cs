@@ -473,17 +473,17 @@ void drawsquare()  // square wave//输入信号清除 CH1   ~实现同步
 	    int q = (int)(xoffest / x_point);      
 
         //算出XY坐标修正矩形方程的 X比例  Y比例
-	    float cha2_toppz = VerticalScale * Amplitude + Amplitude * OffsetScale+osc_vcenter+yoffest;
+	    float cha1_toppz = VerticalScale * Amplitude + Amplitude * OffsetScale+osc_vcenter+yoffest;
 	    // The high and low levels are computed and clamped once, outside the loops, because every
 	    // sample uses one of the two.
-	    float cha2_bottmpz = -1 * VerticalScale * Amplitude + Amplitude * OffsetScale+osc_vcenter+yoffest;
+	    float cha1_bottmpz = -1 * VerticalScale * Amplitude + Amplitude * OffsetScale+osc_vcenter+yoffest;
 
 
-		if (cha2_toppz > osc_ylimit1) cha2_toppz = osc_ylimit1;
-		if (cha2_toppz < osc_ylimit2) cha2_toppz = osc_ylimit2;
+		if (cha1_toppz > osc_ylimit1) cha1_toppz = osc_ylimit1;
+		if (cha1_toppz < osc_ylimit2) cha1_toppz = osc_ylimit2;
 
-		if (cha2_bottmpz > osc_ylimit1) cha2_bottmpz = osc_ylimit1;
-		if (cha2_bottmpz < osc_ylimit2) cha2_bottmpz = osc_ylimit2;
+		if (cha1_bottmpz > osc_ylimit1) cha1_bottmpz = osc_ylimit1;
+		if (cha1_bottmpz < osc_ylimit2) cha1_bottmpz = osc_ylimit2;
 
 
         //修正 例: 波形设置频率1M  采样≤1MHz
@@ -526,11 +526,11 @@ void drawsquare()  // square wave//输入信号清除 CH1   ~实现同步
 
 	                if (-i % Period < duty)
 	                {
-	                    PointY = cha2_toppz;
+	                    PointY = cha1_toppz;
 	                }
 	                else
 	                {
-	                    PointY = cha2_bottmpz;
+	                    PointY = cha1_bottmpz;
 	                }
 	            points.Add(new Vector3(PointX, PointY, 0.3733f));
 
@@ -541,11 +541,11 @@ void drawsquare()  // square wave//输入信号清除 CH1   ~实现同步
 	            PointX = CurrentX - osctcenter + xoffest_modify;
 	                if (i % Period < duty1)
 	                {
-	                    PointY = cha2_bottmpz;                  
+	                    PointY = cha1_bottmpz;                  
 	                }
 	                else
 	                {
-	                    PointY = cha2_toppz;
+	                    PointY = cha1_toppz;
 	                }
 	            points.Add(new Vector3(PointX, PointY, 0.3733f));
 
@@ -582,19 +582,19 @@ void drawsquare2(float A21, int type)//输入信号清除 CH2~实现同步//
             
 
                 //算出XY坐标修正矩形方程的 X比例  Y比例
-                float cha1_toppz = VerticalScale * Amplitude2 * A21 + osc_vcenter+yoffest1;
-                float cha1_bottmpz = -1 * VerticalScale * Amplitude2 * A21 + osc_vcenter+yoffest1;
+                float cha2_toppz = VerticalScale * Amplitude2 * A21 + osc_vcenter+yoffest1;
+                float cha2_bottmpz = -1 * VerticalScale * Amplitude2 * A21 + osc_vcenter+yoffest1;
 
                 switch (type)
                 {
                     case 1:     //微分
-                        cha1_toppz = cha1_toppz + A21 * Amplitude2 * OffsetScale;
-                        cha1_bottmpz = cha1_bottmpz + A21 * Amplitude2 * OffsetScale;
+                        cha2_toppz = cha2_toppz + A21 * Amplitude2 * OffsetScale;
+                        cha2_bottmpz = cha2_bottmpz + A21 * Amplitude2 * OffsetScale;
                     break;
 
                     case 2:     //积分
-                        cha1_toppz = cha1_toppz + Amplitude2 * OffsetScale;
-                        cha1_bottmpz = cha1_bottmpz + Amplitude2 * OffsetScale;
+                        cha2_toppz = cha2_toppz + Amplitude2 * OffsetScale;
+                        cha2_bottmpz = cha2_bottmpz + Amplitude2 * OffsetScale;
                     break;
 
                     case 0:     //方波
@@ -602,11 +602,11 @@ void drawsquare2(float A21, int type)//输入信号清除 CH2~实现同步//
 
                 }
 
-                if (cha1_toppz > osc_ylimit1) cha1_toppz = osc_ylimit1;
-		if (cha1_toppz < osc_ylimit2) cha1_toppz = osc_ylimit2;
+                if (cha2_toppz > osc_ylimit1) cha2_toppz = osc_ylimit1;
+		if (cha2_toppz < osc_ylimit2) cha2_toppz = osc_ylimit2;
 
-                if (cha1_bottmpz > osc_ylimit1) cha1_bottmpz = osc_ylimit1;
-		if (cha1_bottmpz < osc_ylimit2) cha1_bottmpz = osc_ylimit2;;
+                if (cha2_bottmpz > osc_ylimit1) cha2_bottmpz = osc_ylimit1;
+		if (cha2_bottmpz < osc_ylimit2) cha2_bottmpz = osc_ylimit2;;
 
 
                     //修正 例: 波形设置频率1M  采样≤1MHz
@@ -633,11 +633,11 @@ void drawsquare2(float A21, int type)//输入信号清除 CH2~实现同步//
 
                        if (-i % Period < duty)
                        {
-                           PointY = cha1_toppz;
+                           PointY = cha2_toppz;
                        }
                        else
                        {
-                           PointY = cha1_bottmpz;
+                           PointY = cha2_bottmpz;
                        }
 
 
@@ -655,12 +655,12 @@ void drawsquare2(float A21, int type)//输入信号清除 CH2~实现同步//
                        PointX = CurrentX - osctcenter + xoffest_modify;  
                        if (i % Period < duty1)
                        {
-                           PointY = cha1_bottmpz;
+                           PointY = cha2_bottmpz;
                       
                        }
                        else
                        {
-                           PointY = cha1_toppz;
+                           PointY = cha2_toppz;
                        }
                   points1.Add(new Vector3(PointX, PointY, 0.3733f));
 
@@ -849,14 +849,14 @@ void drawpulse() //输入信号清除 CH1
         duty1 = Period - duty;  
 
         int q = (int)(xoffest / x_point);
-        float cha2_toppz = VerticalScale * Amplitude + Amplitude * OffsetScale+osc_vcenter+yoffest;
-        float cha2_bottmpz = -1 * VerticalScale * Amplitude + Amplitude * OffsetScale+osc_vcenter+yoffest;
+        float cha1_toppz = VerticalScale * Amplitude + Amplitude * OffsetScale+osc_vcenter+yoffest;
+        float cha1_bottmpz = -1 * VerticalScale * Amplitude + Amplitude * OffsetScale+osc_vcenter+yoffest;
             
-		if (cha2_toppz > osc_ylimit1) cha2_toppz = osc_ylimit1;
-		if (cha2_toppz < osc_ylimit2) cha2_toppz = osc_ylimit2;
+		if (cha1_toppz > osc_ylimit1) cha1_toppz = osc_ylimit1;
+		if (cha1_toppz < osc_ylimit2) cha1_toppz = osc_ylimit2;
 
-		if (cha2_bottmpz > osc_ylimit1) cha2_bottmpz = osc_ylimit1;
-		if (cha2_bottmpz < osc_ylimit2) cha2_bottmpz = osc_ylimit2;
+		if (cha1_bottmpz > osc_ylimit1) cha1_bottmpz = osc_ylimit1;
+		if (cha1_bottmpz < osc_ylimit2) cha1_bottmpz = osc_ylimit2;
 
 
 
@@ -899,11 +899,11 @@ void drawpulse() //输入信号清除 CH1
                 PointX = CurrentX - osctcenter + xoffest_modify;  
                 if (-i % Period < duty)
                 {                   	    
-                        PointY = cha2_toppz;
+                        PointY = cha1_toppz;
                 }
                 else
                 {
-                        PointY = cha2_bottmpz;
+                        PointY = cha1_bottmpz;
                 }
                     
 
@@ -917,11 +917,11 @@ void drawpulse() //输入信号清除 CH1
                     PointX = CurrentX - osctcenter + xoffest_modify;
                 if (i % Period < duty1)
                         {
-                            PointY = cha2_bottmpz;
+                            PointY = cha1_bottmpz;
                         }
                         else
                         {
-                            PointY = cha2_toppz;
+                            PointY = cha1_toppz;
                         }
                     points.Add(new Vector3(PointX, PointY, 0.3733f));
             }
