@@ -392,7 +392,7 @@ void drawXY() //XY模式
 			if (PointX < -0.93f) PointX = -0.93f;
 
 			if (PointY > osc_ylimit1) PointY = osc_ylimit1;
-		if (PointY < osc_ylimit2) PointY = osc_ylimit2;;
+		if (PointY < osc_ylimit2) PointY = osc_ylimit2;
 
 
                 points.Add(new Vector3(PointX, PointY, 0.3733f));
@@ -606,7 +606,7 @@ void drawsquare2(float A21, int type)//输入信号清除 CH2~实现同步//
 		if (cha2_toppz < osc_ylimit2) cha2_toppz = osc_ylimit2;
 
                 if (cha2_bottmpz > osc_ylimit1) cha2_bottmpz = osc_ylimit1;
-		if (cha2_bottmpz < osc_ylimit2) cha2_bottmpz = osc_ylimit2;;
+		if (cha2_bottmpz < osc_ylimit2) cha2_bottmpz = osc_ylimit2;
 
 
                     //修正 例: 波形设置频率1M  采样≤1MHz
@@ -1204,7 +1204,7 @@ float Calculation_coefficient(float T_RC)
                 }
 
 		 if (PointY > osc_ylimit1) PointY = osc_ylimit1;
-			if (PointY < osc_ylimit2) PointY = osc_ylimit2;;
+			if (PointY < osc_ylimit2) PointY = osc_ylimit2;
 
                 points1.Add(new Vector3(PointX, PointY, 0.3733f));
 
@@ -1232,7 +1232,7 @@ float Calculation_coefficient(float T_RC)
                         }
 
 		 if (PointY > osc_ylimit1) PointY = osc_ylimit1;
-			if (PointY < osc_ylimit2) PointY = osc_ylimit2;;
+			if (PointY < osc_ylimit2) PointY = osc_ylimit2;
                 points1.Add(new Vector3(PointX, PointY, 0.3733f));
 
             }
@@ -1402,7 +1402,7 @@ float Calculation_coefficient(float T_RC)
                     }
                 	PointY = SineY - PointY + osc_vcenter + yoffest1;
 		 	if (PointY > osc_ylimit1) PointY = osc_ylimit1;
-			if (PointY < osc_ylimit2) PointY = osc_ylimit2;;
+			if (PointY < osc_ylimit2) PointY = osc_ylimit2;
 
 
                     points1.Add(new Vector3(PointX, PointY, 0.3733f));
@@ -1436,7 +1436,7 @@ float Calculation_coefficient(float T_RC)
 
 			PointY =SineY - PointY+osc_vcenter+yoffest1;
 		 	if (PointY > osc_ylimit1) PointY = osc_ylimit1;
-			if (PointY < osc_ylimit2) PointY = osc_ylimit2;;
+			if (PointY < osc_ylimit2) PointY = osc_ylimit2;
                 
  		            
  		            points1.Add(new Vector3(PointX, PointY, 0.3733f));
