@@ -109,8 +109,7 @@ public class LabGuideController : MonoBehaviour
 
 	void Start()
 	{
-		// -1 is Unity's SleepTimeout.NeverSleep, so the screen stays on during the exercise.
-		Screen.sleepTimeout = -1;//设置睡眠时间为-1，永远不进入睡眠状态
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;//设置睡眠时间为-1，永远不进入睡眠状态
 		move = 0;
 		// The guide always restarts at stage 1, step 0, whatever stage control.process held
 		// before.
