@@ -4,7 +4,7 @@ public class gyroscope : MonoBehaviour
 {
     bool draw = false;
     bool gyinfo;
-    Gyroscope go;
+    Gyroscope gyro;
     Vector3 startroation;
 
     public Camera camera1;
@@ -15,8 +15,8 @@ public class gyroscope : MonoBehaviour
     void Start()
     {   
         gyinfo = SystemInfo.supportsGyroscope;
-        go = Input.gyro;
-        go.enabled = true;
+        gyro = Input.gyro;
+        gyro.enabled = true;
 
     }
 
@@ -25,8 +25,7 @@ public class gyroscope : MonoBehaviour
     {       
         if(gyinfo)
         {
-            Vector3 v = go.attitude.eulerAngles;          
-            v = v;
+            Vector3 v = gyro.attitude.eulerAngles;          
             v = new Vector3(-v.x, -v.y,v.z);
             transform.eulerAngles = v;
             transform.Rotate(Vector3.right * 90,Space.Self);
