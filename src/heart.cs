@@ -7,9 +7,9 @@ using LitJson;
 public class heart : MonoBehaviour
 {
     // Start is called before the first frame update
-    private bool t=false;
+    private bool paused=false;
     string devices;
-    private int i = 1;
+    private int net_state = 1;
     void Start()
     {
         devices = Microphone.devices.Length > 0 ? Microphone.devices[0] : null;
@@ -37,31 +37,31 @@ public class heart : MonoBehaviour
         webRequest.Dispose();
         yield return new WaitForSeconds(49.1f);
         StartCoroutine(heart_message(form));
-        i = usermessage.net_condition();
-        if ( i == 0)
+        net_state = usermessage.net_condition();
+        if ( net_state == 0)
         {
             Time.timeScale = 0;
-            t = true;
+            paused = true;
         }
     }
     // Update is called once per frame
     void Update()
     {
-        if(usermessage.net_condition()==1 && t==true)
+        if(usermessage.net_condition()==1 && paused==true)
         {
             Time.timeScale = 1;
-            i = 1;
-            t = false;
+            net_state = 1;
+            paused = false;
         }
     }
     void OnGUI()
     {
-        if (i == 0)
+        if (net_state == 0)
         {
-            GUIStyle bb = new GUIStyle();
-            bb.fontSize = 50;
-            bb.normal.textColor = new Color(1, 0, 0);
-            GUI.Label(new Rect(30, 100, 70, 200), "网络连接中断，请重新连接", bb);
+            GUIStyle style = new GUIStyle();
+            style.fontSize = 50;
+            style.normal.textColor = new Color(1, 0, 0);
+            GUI.Label(new Rect(30, 100, 70, 200), "网络连接中断，请重新连接", style);
         }
     }
 }
