@@ -8,21 +8,21 @@ public class playermove : MonoBehaviour
 {
     private float moveSpeed;
 
-    bool t;
+    bool touching;
 
     public GameObject Eye;
     // Start is called before the first frame update
     void Start()
     {
         moveSpeed = 0.4f;
-        t = false;
+        touching = false;
     }
 
     // Update is called once per frame
     void Update()
     {
-        // t is true between collision enter and exit, so W, A, D and mouse look stop on contact.
-        if (!t)
+        // touching is true between collision enter and exit, so W, A, D and mouse look stop on contact.
+        if (!touching)
         {
             roate();
             WASD();
@@ -73,7 +73,7 @@ public class playermove : MonoBehaviour
     {
         if (collision.collider != null)
         {
-            t = true;
+            touching = true;
         }
     }
 
@@ -81,7 +81,7 @@ public class playermove : MonoBehaviour
     {
         if (collision.collider != null)
         {
-            t = false;
+            touching = false;
         }
     }
 
