@@ -9,17 +9,17 @@ public class WaveLineDrawer : MonoBehaviour
     VectorLine line;
     VectorLine line1;
     List<Vector3> points;
-    bool t=true;
+    bool redraw=true;
     void start()
     {
-        t = true;
+        redraw = true;
         VectorLine.Destroy(ref line);
     }
 
     // Update is called once per frame
     void Update()
     {
-        if (t)
+        if (redraw)
         {
             points = new List<Vector3>();
             for (int i = 0; i < 9990; i++)
@@ -41,21 +41,21 @@ public class WaveLineDrawer : MonoBehaviour
                 }
             }
             line = new VectorLine("Line", points, null, 0.5f, LineType.Continuous);
-            t = false;
+            redraw = false;
             line.Draw3DAuto();
         }
 
         if (Input.GetKeyDown(KeyCode.C))
         {
             interval /= 2f;
-            t = true;
+            redraw = true;
             print(":dwafsf");
             VectorLine.Destroy(ref line);
         }
         if (Input.GetKeyDown(KeyCode.V))
         {
             interval *= 2f;
-            t = true;
+            redraw = true;
             VectorLine.Destroy(ref line);
         }
     }
