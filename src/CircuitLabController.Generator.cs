@@ -120,8 +120,8 @@ public partial class CircuitLabController : MonoBehaviour
             // The focus goes back to frequency, the field the power-on screen shows, and a
             // pending keypad entry is dropped as the cancel key drops it.
             hfunction = 1;
-            Offset = 1;
-            ScaleFactorA = 1;
+            DecimalDivisor = 1;
+            EntrySign = 1;
             thp = false;
             hjpz = 0;
             thjpsyz = false;
@@ -461,82 +461,82 @@ public partial class CircuitLabController : MonoBehaviour
                 han_canshu3.GetComponent<UnityEngine.UI.Text>().text = DutyCycle + "%";
                 han_jianpanzhi.GetComponent<UnityEngine.UI.Text>().text = "";
             }
-            // Digit keys 0 to 9 each store their digit in Threshold and mark an entry as pending.
+            // Digit keys 0 to 9 each store their digit in PressedDigit and mark an entry as pending.
             // If several are selected in one call, the highest digit checked last wins. banji is
             // not cleared, so the digit is handled by the blocks that follow.
             if (banji && Key0Selected)
             {
-                Threshold = 0;
+                PressedDigit = 0;
                 thjp = true;
                 thjpsyz = true;
             }
             if (banji && Key1Selected)
             {
-                Threshold = 1;
+                PressedDigit = 1;
                 thjp = true;
                 thjpsyz = true;
             }
             if (banji && Key2Selected)
             {
-                Threshold = 2;
+                PressedDigit = 2;
                 thjp = true;
                 thjpsyz = true;
             }
             if (banji && Key3Selected)
             {
-                Threshold = 3;
+                PressedDigit = 3;
                 thjp = true;
                 thjpsyz = true;
             }
             if (banji && Key4Selected)
             {
-                Threshold = 4;
+                PressedDigit = 4;
                 thjp = true;
                 thjpsyz = true;
             }
             if (banji && Key5Selected)
             {
-                Threshold = 5;
+                PressedDigit = 5;
                 thjp = true;
                 thjpsyz = true;
             }
             if (banji && Key6Selected)
             {
-                Threshold = 6;
+                PressedDigit = 6;
                 thjp = true;
                 thjpsyz = true;
             }
             if (banji && Key7Selected)
             {
-                Threshold = 7;
+                PressedDigit = 7;
                 thjp = true;
                 thjpsyz = true;
             }
             if (banji && Key8Selected)
             {
-                Threshold = 8;
+                PressedDigit = 8;
                 thjp = true;
                 thjpsyz = true;
             }
             if (banji && Key9Selected)
             {
-                Threshold = 9;
+                PressedDigit = 9;
                 thjp = true;
                 thjpsyz = true;
             }
             // Integer part of the keypad value: each digit shifts the value one decimal place
             // left. With a positive sign, pressing 1 then 2 gives 1*10+2 = 12. After the minus key
-            // has flipped ScaleFactorA, the digit is subtracted instead, so -1 then 2 gives
+            // has flipped EntrySign, the digit is subtracted instead, so -1 then 2 gives
             // -1*10-2 = -12 and the number keeps its sign.
             if (thjp && !thp)
             {
-                if (ScaleFactorA == 1)
+                if (EntrySign == 1)
                 {
-                    hjpz = hjpz * 10 + Threshold;
+                    hjpz = hjpz * 10 + PressedDigit;
                 }
                 else
                 {
-                    hjpz = hjpz * 10 - Threshold;
+                    hjpz = hjpz * 10 - PressedDigit;
                 }
                 // After a digit is accepted, the screen switches to the "typing" variant of the
                 // current waveform and field, and the keypad value is echoed in han_jianpanzhi.
@@ -662,21 +662,21 @@ public partial class CircuitLabController : MonoBehaviour
 
                 }
             }
-            // Fraction part after the decimal point was pressed. Offset starts at 1 (reset on
+            // Fraction part after the decimal point was pressed. DecimalDivisor starts at 1 (reset on
             // commit and on cancel) and grows tenfold per digit, so each digit lands one place
             // further right. Example: 12, point, 5, 3 gives 12 + 5/10 + 3/100 = 12.53. For
             // negative entries the digit is subtracted, giving -12.53.
             if (thjp && thp)
             {
-                if (ScaleFactorA == 1)
+                if (EntrySign == 1)
                 {
-                    Offset = Offset * 10;
-                    hjpz = hjpz + (Threshold / Offset);
+                    DecimalDivisor = DecimalDivisor * 10;
+                    hjpz = hjpz + (PressedDigit / DecimalDivisor);
                 }
                 else
                 {
-                    Offset = Offset * 10;
-                    hjpz = hjpz - (Threshold / Offset);
+                    DecimalDivisor = DecimalDivisor * 10;
+                    hjpz = hjpz - (PressedDigit / DecimalDivisor);
                 }
                 switch (hboxing)
                 {
@@ -802,7 +802,7 @@ public partial class CircuitLabController : MonoBehaviour
             // again on the next call.
             thjp = false;
             // Minus key during an entry. The sign can be flipped only for the offset field
-            // (hfunction 3). The value is negated and ScaleFactorA flips between 1 and -1, so
+            // (hfunction 3). The value is negated and EntrySign flips between 1 and -1, so
             // later digits extend the number in the same direction. For every other field the sign
             // is forced back to positive.
             if (banji && thneg && thjpsyz)
@@ -811,10 +811,10 @@ public partial class CircuitLabController : MonoBehaviour
                 if (hfunction == 3)
                 {
                     hjpz = -1 * hjpz;
-                    ScaleFactorA = -ScaleFactorA;
+                    EntrySign = -EntrySign;
                 }
 				if (hfunction != 3)
-					ScaleFactorA = 1;
+					EntrySign = 1;
                 print(hjpz);
                 han_jianpanzhi.GetComponent<UnityEngine.UI.Text>().text = hjpz + " ";
             }
@@ -963,30 +963,30 @@ public partial class CircuitLabController : MonoBehaviour
                         // value 0, nothing pending. The typed value is kept in hjpzuiz for the
                         // switch below.
                         FlagPrimary = true; FlagSecondary = true;  t_value = true;
-                        Offset = 1;
+                        DecimalDivisor = 1;
                         thp = false;
                         hjpzuiz = hjpz;
                         hjpz = 0;
                         thjpsyz = false;
-                        // DivisionIndex records which field key confirmed the entry: 0, 1, 2 or 3,
+                        // EntryUnitIndex records which field key confirmed the entry: 0, 1, 2 or 3,
                         // checked in that order so the last set flag wins. The switch below uses
                         // it as the unit index of the typed value, so the same key both confirms
                         // the entry and picks its unit.
                         if (thpinlv)
                         {
-                            DivisionIndex = 0;
+                            EntryUnitIndex = 0;
                         }
                         if (thxiangwei)
                         {
-                            DivisionIndex = 1;
+                            EntryUnitIndex = 1;
                         }
                         if (thvpp)
                         {
-                            DivisionIndex = 2;
+                            EntryUnitIndex = 2;
                         }
                         if (thoffest)
                         {
-                            DivisionIndex = 3;
+                            EntryUnitIndex = 3;
                         }
                         han_jianpanzhi.GetComponent<UnityEngine.UI.Text>().text = "";
                         banji = false;
@@ -998,7 +998,7 @@ public partial class CircuitLabController : MonoBehaviour
                         {
                                 case 1
                                 : FreqFactor = hjpzuiz;
-                                FreqUnitIndex = DivisionIndex;
+                                FreqUnitIndex = EntryUnitIndex;
 
 
 
@@ -1063,8 +1063,8 @@ public partial class CircuitLabController : MonoBehaviour
                             // two-entry scale range, so indices 2 and 3 look up table entries 0
                             // and 1.
                             case 2: AmplitudeValue = hjpzuiz;
-                                AmplitudeUnitIndex = DivisionIndex;
-                                if (DivisionIndex > 1)
+                                AmplitudeUnitIndex = EntryUnitIndex;
+                                if (EntryUnitIndex > 1)
                                     AmplitudeUnitIndex -= 2;
                               
                                 sz = AmplitudeValue*VoltScaleTable[AmplitudeUnitIndex];
@@ -1081,12 +1081,12 @@ public partial class CircuitLabController : MonoBehaviour
                                 // Values of 1000 or more are divided by 1000 and shown in the
                                 // larger unit, others are kept as they are. The unit index stays
                                 // in the same pair as the confirming key: 2 and 3 when
-                                // DivisionIndex was above 1, otherwise 0 and 1. Example: sz 1500
+                                // EntryUnitIndex was above 1, otherwise 0 and 1. Example: sz 1500
                                 // from key index 0 shows 1.5 with unit index 1.
                                 if (sz >= 1000)
                                 {
                                     AmplitudeValue = sz / 1000;
-                                    if (DivisionIndex > 1)
+                                    if (EntryUnitIndex > 1)
                                     {
                                         AmplitudeUnitIndex = 3;
                                     }
@@ -1099,7 +1099,7 @@ public partial class CircuitLabController : MonoBehaviour
                                 else
                                 {
                                     AmplitudeValue = sz;
-                                    if (DivisionIndex > 1)
+                                    if (EntryUnitIndex > 1)
                                     {
                                         AmplitudeUnitIndex = 2;
                                     }
@@ -1126,16 +1126,16 @@ public partial class CircuitLabController : MonoBehaviour
 
                                 
                                 break;
-                            // Offset. A negative entry arrives here with ScaleFactorA at -1. The
+                            // Offset. A negative entry arrives here with EntrySign at -1. The
                             // base-unit value is multiplied by it to make it positive, so the
                             // limits and unit choice work on the size alone. The sign is applied
                             // again while rounding.
                             case 3: DcOffset = hjpzuiz;
-                                OffsetUnitIndex = DivisionIndex;
+                                OffsetUnitIndex = EntryUnitIndex;
                                
                                 sz = DcOffset * hsod[OffsetUnitIndex];
-								if (ScaleFactorA < 0)
-									sz *= ScaleFactorA;
+								if (EntrySign < 0)
+									sz *= EntrySign;
                                 // Zero is excluded from the limits, so an offset of 0 stays 0
                                 // instead of being raised to 1. Nonzero sizes are kept between 1
                                 // and 20000.
@@ -1167,23 +1167,23 @@ public partial class CircuitLabController : MonoBehaviour
 
                                 }
                                 // The rounding follows the same three-significant-digit rule as
-                                // the other fields, and multiplying by ScaleFactorA brings back
+                                // the other fields, and multiplying by EntrySign brings back
                                 // the minus sign of a negative entry.
                                 if (DcOffset >= 100)
                                 {
-                                    DcOffset = Mathf.Round(DcOffset) * ScaleFactorA;
+                                    DcOffset = Mathf.Round(DcOffset) * EntrySign;
                                 }
                                 else if (DcOffset >= 10)
                                 {
-                                    DcOffset = Mathf.Round(DcOffset * 10) / 10 * ScaleFactorA;
+                                    DcOffset = Mathf.Round(DcOffset * 10) / 10 * EntrySign;
                                 }
                                 else
                                 {
-                                    DcOffset = Mathf.Round(DcOffset * 100) / 100 * ScaleFactorA;
+                                    DcOffset = Mathf.Round(DcOffset * 100) / 100 * EntrySign;
                                 }
 								// The sign is reset after the offset is committed, so the next
 								// entry starts positive.
-								ScaleFactorA = 1;
+								EntrySign = 1;
                                 break;
 							// The duty cycle is limited to the range 1 to 99 and rounded to a
 							// whole percent. Example: 33.6 becomes 34, 0.5 becomes 1, and 150
@@ -1227,12 +1227,12 @@ public partial class CircuitLabController : MonoBehaviour
             if (banji && thquxiao && thjpsyz)
             {
               FlagPrimary = true; FlagSecondary = true;
-                Offset = 1;
-                ScaleFactorA = 1;
+                DecimalDivisor = 1;
+                EntrySign = 1;
                 thp = false;
                 hjpz = 0;
                 thjpsyz = false;
-                DivisionIndex = 4;
+                EntryUnitIndex = 4;
                 han_jianpanzhi.GetComponent<UnityEngine.UI.Text>().text = "";
             }
             // Output on. Clearing banji here keeps the output-off branch just below from running

@@ -38,7 +38,7 @@ public partial class CircuitLabController : MonoBehaviour
     public string[] VoltUnits= { "1mv", "2mv", "5mv", "10mv", "20mv", "50mv", "100mv", "200mv", "500mv", "1v", "2v", "5v", "10v" };
     public int hboxing=1;
     public int hfunction = 1;
-    public float ScaleFactorA=1f,Offset=1f;
+    public float EntrySign=1f,DecimalDivisor=1f;
     public string[] FrequencyUnits = { "MHZ", "KHZ", "HZ", "mHZ","" };
     /// <summary>
     /// Indexed by FreqUnitIndex. The fifth, empty label in FrequencyUnits has no factor here, so
@@ -65,7 +65,7 @@ public partial class CircuitLabController : MonoBehaviour
     public float osc_vcenter = 1.09f;
     private int X_allpoint = 499;
     private float Line_width = 2;
-    public int DivisionIndex=2;
+    public int EntryUnitIndex=2;
     private float[] W_coefficient= { 0.5f,1f, 2.5f,5f, 10f, 25f,50f,100f,250f,
                                       500f,1000f,2500f,5000f,10000f,25000f,50000f,100000f,250000f
                                       ,500000f,1000000f,2500000f,5000000f,10000000f,25000000f,50000000f};

@@ -657,7 +657,7 @@ public partial class CircuitLabController : MonoBehaviour
     public bool thboxingshuchu = false;
     public float hjpz = 0;
     public float hjpzuiz = 0;
-    public float Threshold;
+    public float PressedDigit;
     public bool thjp = false;
     public bool thp = false;
     public bool thjpsyz = false;
