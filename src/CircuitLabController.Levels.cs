@@ -75,7 +75,7 @@ public partial class CircuitLabController : MonoBehaviour
     public float RdScale=1f;
     public float CapacitanceDivisor=1f;
     public float angley = -90f;
-    public static bool SceneLocked =true,SceneUnlocked=true;
+    public static bool TurnClockwise =true,TurnAnticlockwise=true;
     private float timer = -1f;
     /// <summary>
     /// Runs every frame. The four control objects are shown only while control.type_interact is 1
@@ -144,21 +144,21 @@ public partial class CircuitLabController : MonoBehaviour
                 IsEnabled = true;
             }
         }
-        // SceneLocked and SceneUnlocked are static and are always set as a pair. Every instance of
-        // this class sees the same state.
+        // TurnClockwise and TurnAnticlockwise are static and are always set as a pair. Every
+        // instance of this class sees the same state.
         if (banji && ZoomToggleEnabled)
         {
-            if (SceneLocked)
+            if (TurnClockwise)
             {
                 ZoomToggleObject.GetComponent<Renderer>().material = ZoomOutMaterial;
-                SceneUnlocked = true;
-                SceneLocked = false;
+                TurnAnticlockwise = true;
+                TurnClockwise = false;
             }
             else
             {
-                SceneUnlocked = false;
+                TurnAnticlockwise = false;
                 ZoomToggleObject.GetComponent<Renderer>().material = zengda;
-                SceneLocked = true;
+                TurnClockwise = true;
             }
         }
         if (banji && KnobToggleEnabled)
@@ -176,8 +176,8 @@ public partial class CircuitLabController : MonoBehaviour
                 turn_up = true;
             }
         }
-        // This and the next block both read the same button press. One press flips the knob
-        // direction and the scene lock in the same frame.
+        // This and the next block both read the same button press. One press flips the supply's
+        // up/down direction and the scope knobs' turn direction in the same frame.
         if (Input.GetKeyDown(KeyCode.JoystickButton2))
         {
             if (turn_up)
@@ -193,22 +193,22 @@ public partial class CircuitLabController : MonoBehaviour
         }
         if (Input.GetKeyDown(KeyCode.JoystickButton2))
         {
-            if (SceneLocked)
+            if (TurnClockwise)
             {
-                SceneUnlocked = true;
-                SceneLocked = false;
+                TurnAnticlockwise = true;
+                TurnClockwise = false;
             }
             else
             {
-                SceneUnlocked = false;
-                SceneLocked = true;
+                TurnAnticlockwise = false;
+                TurnClockwise = true;
             }
         }
     }
     /// <summary>
     /// Each custN selection resets the instruments and parks the view in front of the task board.
     /// It also records personweizhi, the spot the view returns to when the task board is closed.
-    /// Only cust1 also unlocks the scene.
+    /// Only cust1 also sets the scope knobs to turn anticlockwise.
     /// </summary>
     private void customselete()
     {
@@ -224,8 +224,8 @@ public partial class CircuitLabController : MonoBehaviour
             hanguanji();
             shiguanji();
             TaskUnlocked = false;
-            SceneUnlocked = true;
-            SceneLocked = false;
+            TurnAnticlockwise = true;
+            TurnClockwise = false;
             transform.localPosition = new Vector3(-0.642f, 0.7f, 1.6501f);
             taskmodel.SetActive(true);
             // Experiments 1 to 3 use this return point. Experiment 4 uses a different bench
@@ -326,8 +326,8 @@ public partial class CircuitLabController : MonoBehaviour
                     hanguanji();
                     shiguanji();
                     TaskUnlocked = false;
-                    SceneUnlocked = true;
-                    SceneLocked = false;
+                    TurnAnticlockwise = true;
+                    TurnClockwise = false;
                     transform.localPosition = new Vector3(-0.642f, 0.7f, 1.6501f);
                     taskmodel.SetActive(true);
                     personweizhi = new Vector3(-0.563f, 0.7f, 1.317f);

@@ -875,8 +875,8 @@ public partial class CircuitLabController : MonoBehaviour {
     }
 
     /// <summary>
-    /// tscanshu handles the autoset, trigger, position and scale keys. SceneLocked and
-    /// SceneUnlocked select the turn direction. Every handler clears banji, so only one of them
+    /// tscanshu handles the autoset, trigger, position and scale keys. TurnClockwise and
+    /// TurnAnticlockwise select the turn direction. Every handler clears banji, so only one of them
     /// acts on each press.
     /// </summary>
     private void tscanshu() {
@@ -907,7 +907,7 @@ public partial class CircuitLabController : MonoBehaviour {
             
             h_convert_s();         
         }
-        if (tstriggerpos &&banji && SceneLocked) {        
+        if (tstriggerpos &&banji && TurnClockwise) {        
             banji = false;
             // The trigger moves in steps of 0.0014. The limits 0.0548 and -0.0562 stop it near
             // ±0.0576, where trigger_pos_control pins the marker.
@@ -916,7 +916,7 @@ public partial class CircuitLabController : MonoBehaviour {
             }
             trigger_pos_control(trigoffest);
         }
-        if (tstriggerpos && banji && SceneUnlocked)
+        if (tstriggerpos && banji && TurnAnticlockwise)
         {            
             banji = false;
             if (trigoffest > -0.0562)
@@ -926,7 +926,7 @@ public partial class CircuitLabController : MonoBehaviour {
             trigger_pos_control(trigoffest);
         }
 
-        if (banji && tsleftright && SceneUnlocked) {
+        if (banji && tsleftright && TurnAnticlockwise) {
             banji = false;
             // The horizontal offset changes only inside ±0.0925, and a change forces the active
             // channels to redraw so the traces shift.
@@ -938,7 +938,7 @@ public partial class CircuitLabController : MonoBehaviour {
             }
             time_pos_control(xoffest);
         }
-        if (tsleftright  && banji && SceneLocked) {
+        if (tsleftright  && banji && TurnClockwise) {
             banji = false;
             if (xoffest > -0.0925) { 
             xoffest -= 0.00185f;            
@@ -947,7 +947,7 @@ public partial class CircuitLabController : MonoBehaviour {
             }
             time_pos_control(xoffest);
         }
-        if (banji && tsupdown && SceneLocked) {
+        if (banji && tsupdown && TurnClockwise) {
             banji = false;
             // Vertical steps of 0.0072 fall within ±0.0576, which is the same range as the trigger
             // marker.
@@ -959,7 +959,7 @@ public partial class CircuitLabController : MonoBehaviour {
                 }            
             }
         }
-        if (banji && tsupdown1 && SceneLocked)//纵向移动
+        if (banji && tsupdown1 && TurnClockwise)//纵向移动
         {
             banji = false;
             if (yoffest1 < 0.0576)
@@ -972,7 +972,7 @@ public partial class CircuitLabController : MonoBehaviour {
                 }
             }
         }
-        if (tsupdown && banji && SceneUnlocked) {
+        if (tsupdown && banji && TurnAnticlockwise) {
             banji = false;
             if (yoffest > -0.0576) { 
             yoffest -= 0.0072f;
@@ -982,7 +982,7 @@ public partial class CircuitLabController : MonoBehaviour {
                 }        
             }
         }
-        if (tsupdown1 && banji && SceneUnlocked)//纵向移动2
+        if (tsupdown1 && banji && TurnAnticlockwise)//纵向移动2
         {
             banji = false;
             if (yoffest1 > -0.0576)
@@ -995,7 +995,7 @@ public partial class CircuitLabController : MonoBehaviour {
                 }
             }
         }
-        if (banji && tsvscale && SceneLocked) {
+        if (banji && tsvscale && TurnClockwise) {
             // Channel 1's volt/div index is kept within 0 to 12. trigoffest is rescaled by the
             // ratio of the new A_coefficient to the old one, so the trigger stays at the same
             // voltage after the scale change, and the marker is moved to match.
@@ -1008,7 +1008,7 @@ public partial class CircuitLabController : MonoBehaviour {
             StdVoltUnit1.GetComponent<Text>().text = VoltUnits[VoltExponent];
             StdVoltUnit31.GetComponent<Text>().text = VoltUnits[VoltExponent];
         }
-        if (banji && tsvscale1 && SceneLocked)//电压微调
+        if (banji && tsvscale1 && TurnClockwise)//电压微调
         {
             // circle_v is channel 2's volt/div index and has the same 0 to 12 range. The trigger
             // level is not rescaled for it.
@@ -1017,7 +1017,7 @@ public partial class CircuitLabController : MonoBehaviour {
             StdVoltUnit2.GetComponent<Text>().text = VoltUnits[circle_v];
             StdVoltUnit32.GetComponent<Text>().text = VoltUnits[circle_v];
         }
-        if (tsvscale && banji && SceneUnlocked) {
+        if (tsvscale && banji && TurnAnticlockwise) {
             if (VoltExponent < 12&&tl_active) { 
                 VoltExponent++;FlagPrimary=true;
                 trigoffest = trigoffest*A_coefficient[VoltExponent]/A_coefficient[VoltExponent - 1];//调整线
@@ -1028,14 +1028,14 @@ public partial class CircuitLabController : MonoBehaviour {
             StdVoltUnit1.GetComponent<Text>().text = VoltUnits[VoltExponent];
             StdVoltUnit31.GetComponent<Text>().text = VoltUnits[VoltExponent];
         }
-        if (tsvscale1 && banji && SceneUnlocked)
+        if (tsvscale1 && banji && TurnAnticlockwise)
         {
             if (circle_v < 12 && tl1_active) { circle_v++; FlagSecondary=true;}
             banji = false;
             StdVoltUnit2.GetComponent<Text>().text = VoltUnits[circle_v];
             StdVoltUnit32.GetComponent<Text>().text = VoltUnits[circle_v];
         }
-        if (banji && tstscale && SceneLocked) {
+        if (banji && tstscale && TurnClockwise) {
             // FreqExponent is kept within 0 to 24. xoffest is rescaled by the ratio of
             // W_coefficient values, so the horizontal position keeps the same time after the range
             // change. It can then land outside ±0.0925, in which case time_pos_control pins the
@@ -1055,7 +1055,7 @@ public partial class CircuitLabController : MonoBehaviour {
             StdTimeUnit2.GetComponent<Text>().text = TimeUnits[FreqExponent];
             StdTimeUnit3.GetComponent<Text>().text = TimeUnits[FreqExponent];
         }
-        if (tstscale && banji && SceneUnlocked) {
+        if (tstscale && banji && TurnAnticlockwise) {
 
             if (FreqExponent > 0){
                 if (tl1_active||tl_active){

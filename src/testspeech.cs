@@ -207,7 +207,7 @@ public class testspeech : MonoBehaviour {
                 if (speech_str == "顺时针调节" || speech_str == "顺时针")
                 {
                     speech_str = "";
-                    CircuitLabController.SceneLocked = true; CircuitLabController.SceneUnlocked = false;
+                    CircuitLabController.TurnClockwise = true; CircuitLabController.TurnAnticlockwise = false;
                     CircuitLabController.turn_up = true;
                     CircuitLabController.adjust_small = false;
                     addz.GetComponent<Renderer>().material = zengda;
@@ -216,8 +216,8 @@ public class testspeech : MonoBehaviour {
                 if (speech_str == "逆时针调节" || speech_str == "逆时针")
                 {
                     speech_str = "";
-                    CircuitLabController.SceneLocked = false;
-                    CircuitLabController.SceneUnlocked = true;
+                    CircuitLabController.TurnClockwise = false;
+                    CircuitLabController.TurnAnticlockwise = true;
                     CircuitLabController.turn_up = false;
                     CircuitLabController.adjust_small = true;
                     addz.GetComponent<Renderer>().material = jianxiao;
