@@ -97,8 +97,8 @@ public partial class CircuitLabController : MonoBehaviour
             bigsmall.SetActive(false);
             ZoomToggleObject.SetActive(false);
         }
-        // One press of this button flips both shift and IsEnabled together. If they start out
-        // different, they stay different.
+        // One press of this button flips both shift and RcSwitchRequested together. If they start
+        // out different, they stay different.
         if (Input.GetKeyDown(KeyCode.JoystickButton1))
         {
             if (shift)
@@ -109,13 +109,13 @@ public partial class CircuitLabController : MonoBehaviour
             {
                 shift = true;
             }
-            if (IsEnabled)
+            if (RcSwitchRequested)
             {
-                IsEnabled = false;
+                RcSwitchRequested = false;
             }
             else
             {
-                IsEnabled = true;
+                RcSwitchRequested = true;
             }
         }
         // Each branch sets the flag and the material together, so the material always shows the
@@ -135,13 +135,13 @@ public partial class CircuitLabController : MonoBehaviour
         }
         if (banji && ModeToggleEnabled)
         {
-            if (IsEnabled)
+            if (RcSwitchRequested)
             {
-                IsEnabled = false;
+                RcSwitchRequested = false;
             }
             else
             {
-                IsEnabled = true;
+                RcSwitchRequested = true;
             }
         }
         // TurnClockwise and TurnAnticlockwise are static and are always set as a pair. Every

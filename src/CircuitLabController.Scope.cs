@@ -473,12 +473,12 @@ public partial class CircuitLabController : MonoBehaviour {
             // frame shows up in this frame's traces.
             tscanshu();
             if (Input.GetKeyDown(KeyCode.E)){
-                IsEnabled = true;
+                RcSwitchRequested = true;
             }
             // The E key toggles rc_type between 1 and 2. The swap to 1 comes first and ends with
-            // IsEnabled cleared, so the second block cannot undo it in the same frame. The two
-            // blocks show different resistor and capacitor objects.
-            if (IsEnabled && rc_type == 2)
+            // RcSwitchRequested cleared, so the second block cannot undo it in the same frame. The
+            // two blocks show different resistor and capacitor objects.
+            if (RcSwitchRequested && rc_type == 2)
             { 
                 dianzu.SetActive(true);
                 dianrong.SetActive(true);
@@ -489,12 +489,12 @@ public partial class CircuitLabController : MonoBehaviour {
                 rc_type = 1;
                 FlagPrimary = true;
                 FlagSecondary = true;
-                IsEnabled = false;
+                RcSwitchRequested = false;
                 if (tl1_active) { 
                     rc1_logo.GetComponent<Text>().text = "积分电路";
                 }else  rc1_logo.GetComponent<Text>().text = "";
             }
-            if (IsEnabled && rc_type == 1)
+            if (RcSwitchRequested && rc_type == 1)
             {
                 dianzu1.SetActive(true);
                 dianrong1.SetActive(true);
@@ -505,7 +505,7 @@ public partial class CircuitLabController : MonoBehaviour {
                 rc_type = 2;
                 FlagPrimary = true;
                 FlagSecondary = true;
-                IsEnabled = false;
+                RcSwitchRequested = false;
                 if (tl1_active) { 
                     rc1_logo.GetComponent<Text>().text = "微分电路";
                 }else  rc1_logo.GetComponent<Text>().text = "";

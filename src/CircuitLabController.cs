@@ -749,7 +749,7 @@ public partial class CircuitLabController : MonoBehaviour
     /// <summary>
     /// Static flag shared by all instances and kept across scene loads.
     /// </summary>
-    public static bool IsEnabled = false;
+    public static bool RcSwitchRequested = false;
 
 
 

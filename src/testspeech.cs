@@ -226,13 +226,13 @@ public class testspeech : MonoBehaviour {
                 if (speech_str == "积分电路")
                 {
                     speech_str = "";
-                    CircuitLabController.IsEnabled = true;
+                    CircuitLabController.RcSwitchRequested = true;
                     CircuitLabController.rc_type = 2;
                 }
                 if (speech_str == "微分电路")
                 {
                     speech_str = "";
-                    CircuitLabController.IsEnabled = true;
+                    CircuitLabController.RcSwitchRequested = true;
                     CircuitLabController.rc_type = 1;
                 }
                 // Toggles the menu once per utterance; clearing speech_str in both branches stops

@@ -43,7 +43,7 @@ public class VoiceTests
             Assert.True(CircuitLabController.adjust_small);
             lab.Run("say 积分电路", "frames 1");
             Assert.Equal(2, CircuitLabController.rc_type);
-            Assert.True(CircuitLabController.IsEnabled);
+            Assert.True(CircuitLabController.RcSwitchRequested);
 
             int before = Starts(lab);
             lab.Run("say 结束录音啦", "frames 25");
