@@ -769,8 +769,8 @@ public partial class CircuitLabController : MonoBehaviour
     {
         hscreen.GetComponent<Renderer>().material=anjian;
 		Debug.Log("关机");
-		FlagPrimary = true;
-        FlagSecondary = true;
+		RedrawCh1 = true;
+        RedrawCh2 = true;
         OutputEnabled = false;
 		// This test is always true, since OutputEnabled was set false just above.
 		if (OutputEnabled == false)

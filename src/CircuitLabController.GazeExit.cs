@@ -565,7 +565,7 @@ public partial class CircuitLabController : MonoBehaviour
         cd_type = 1;
         // Only channel one is activated; channel two keeps its previous state.
         tl_active = true;
-        FlagPrimary=true;
+        RedrawCh1=true;
     }
     /// <summary>
     /// Mode 2 uses both oscilloscope channels, so both channel flags and both primary/secondary
@@ -577,8 +577,8 @@ public partial class CircuitLabController : MonoBehaviour
         cd_type = 2;
         tl1_active = true;
         tl_active = true;
-        FlagPrimary=true;
-        FlagSecondary=true;
+        RedrawCh1=true;
+        RedrawCh2=true;
     }
     /// <summary>
     /// Direct-measurement setup. pre_cd_type is not updated here, unlike cd1 and cd2, so it still

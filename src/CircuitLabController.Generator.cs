@@ -20,11 +20,11 @@ public partial class CircuitLabController : MonoBehaviour
             // the same, so both start from that screen state.
             sscreen_type = 0;
             Debug.Log("开机");
-            // FlagPrimary and FlagSecondary are raised on nearly every state change in this
+            // RedrawCh1 and RedrawCh2 are raised on nearly every state change in this
             // method. They are set here too so the first frame after power-on is treated as
             // changed.
-            FlagPrimary = true;
-            FlagSecondary = true;
+            RedrawCh1 = true;
+            RedrawCh2 = true;
             // When cd_type is 2 on power-on, the panel comes up on the square-wave frequency
             // screen (hboxing 2, square frequency material) instead of the sine screen. This
             // overrides the hmzxpl material set just above.
@@ -57,7 +57,7 @@ public partial class CircuitLabController : MonoBehaviour
         {
             hscreen.GetComponent<Renderer>().material = anjian;
             Debug.Log("关机");
-              FlagPrimary = true; FlagSecondary = true;
+              RedrawCh1 = true; RedrawCh2 = true;
             // OutputEnabled goes false here. The later "if (OutputEnabled == true)" block
             // therefore does not run in the same call, and keypad or waveform state is not
             // processed after power-off.
@@ -137,9 +137,9 @@ public partial class CircuitLabController : MonoBehaviour
             if (pre_cd_type == 1 && cd_type == 2)
             {
                 pre_cd_type = 2;
-              FlagPrimary = true; FlagSecondary = true;
+              RedrawCh1 = true; RedrawCh2 = true;
                 hboxing = 2;
-                FlagPrimary = true;
+                RedrawCh1 = true;
                 
                 {
                     hsquare.GetComponent<Renderer>().material = faliang;
@@ -151,9 +151,9 @@ public partial class CircuitLabController : MonoBehaviour
             // field currently in focus (hfunction).
             if (thsine && banji && cd_type == 1)
             {
-              FlagPrimary = true; FlagSecondary = true;
+              RedrawCh1 = true; RedrawCh2 = true;
                 hboxing = 1;
-                FlagPrimary = true;
+                RedrawCh1 = true;
                 // banji is cleared first. Only the frequency case below sets it back to true.
                 banji = false;
                 switch (hfunction)
@@ -198,9 +198,9 @@ public partial class CircuitLabController : MonoBehaviour
             // and focus rules are the same as for sine.
             if (thsquare && banji)
             {
-              FlagPrimary = true; FlagSecondary = true;
+              RedrawCh1 = true; RedrawCh2 = true;
                 hboxing = 2;
-                FlagPrimary = true;
+                RedrawCh1 = true;
                 banji = false;
                 switch (hfunction)
                 {
@@ -238,9 +238,9 @@ public partial class CircuitLabController : MonoBehaviour
             // square.
             if (thramp && banji && cd_type == 1)
             {
-              FlagPrimary = true; FlagSecondary = true;
+              RedrawCh1 = true; RedrawCh2 = true;
                 hboxing = 3;
-                FlagPrimary = true;
+                RedrawCh1 = true;
                 banji = false;
                 switch (hfunction)
                 {
@@ -279,7 +279,7 @@ public partial class CircuitLabController : MonoBehaviour
             // and banji stays cleared for every hfunction.
             if (thpluse && banji && cd_type == 1)
             {
-                FlagPrimary = true;
+                RedrawCh1 = true;
                 hboxing = 4;
                 banji = false;
                 switch (hfunction)
@@ -338,7 +338,7 @@ public partial class CircuitLabController : MonoBehaviour
                 // thpinlv is cleared so this branch acts only once per selection. The commit step
                 // below still sees it through its own checks only while it remains set.
                 thpinlv = false;
-              FlagPrimary = true; FlagSecondary = true;
+              RedrawCh1 = true; RedrawCh2 = true;
                 // hfunction 1 is the frequency field. 2 is amplitude, 3 is offset and 4 is duty
                 // cycle. Both the screen material and the commit switch use this number.
                 hfunction = 1;
@@ -377,7 +377,7 @@ public partial class CircuitLabController : MonoBehaviour
             // not cleared here, so it stays set until another selection clears it.
             if (thvpp && banji && !thjpsyz)
             {
-              FlagPrimary = true; FlagSecondary = true;
+              RedrawCh1 = true; RedrawCh2 = true;
                 hfunction = 2;
                 banji = false;
                 switch (hboxing)
@@ -414,7 +414,7 @@ public partial class CircuitLabController : MonoBehaviour
             if (thoffest && banji && !thjpsyz)
             {
                 Debug.Log("87654321abc");
-              FlagPrimary = true; FlagSecondary = true;
+              RedrawCh1 = true; RedrawCh2 = true;
                 hfunction = 3;
                 banji = false;
                 switch (hboxing)
@@ -451,7 +451,7 @@ public partial class CircuitLabController : MonoBehaviour
             // other waveforms the same key falls through to the cancel branch further down.
             if (thquxiao && banji && !thjpsyz && hboxing == 4)
             {
-              FlagPrimary = true; FlagSecondary = true;
+              RedrawCh1 = true; RedrawCh2 = true;
                 hfunction = 4;
                 banji = false;
                 hscreen.GetComponent<Renderer>().material = hmmcbzkb;
@@ -962,7 +962,7 @@ public partial class CircuitLabController : MonoBehaviour
                         // Entry state goes back to idle: fraction divisor 1, no decimal point,
                         // value 0, nothing pending. The typed value is kept in hjpzuiz for the
                         // switch below.
-                        FlagPrimary = true; FlagSecondary = true;  t_value = true;
+                        RedrawCh1 = true; RedrawCh2 = true;  t_value = true;
                         DecimalDivisor = 1;
                         thp = false;
                         hjpzuiz = hjpz;
@@ -1226,7 +1226,7 @@ public partial class CircuitLabController : MonoBehaviour
             // is reached only on the other waveforms.
             if (banji && thquxiao && thjpsyz)
             {
-              FlagPrimary = true; FlagSecondary = true;
+              RedrawCh1 = true; RedrawCh2 = true;
                 DecimalDivisor = 1;
                 EntrySign = 1;
                 thp = false;
@@ -1240,16 +1240,16 @@ public partial class CircuitLabController : MonoBehaviour
             if (thonoff && banji && !thboxingshuchu)
             {
                 Debug.Log("121abc");
-              FlagPrimary = true; FlagSecondary = true;
+              RedrawCh1 = true; RedrawCh2 = true;
                 thboxingshuchu = true;
                 banji = false;
-              FlagPrimary = true; FlagSecondary = true;
+              RedrawCh1 = true; RedrawCh2 = true;
 
             }
             // Output off. banji is not cleared here.
             if (thonoff && banji && thboxingshuchu)
             {
-              FlagPrimary = true; FlagSecondary = true;
+              RedrawCh1 = true; RedrawCh2 = true;
                 thboxingshuchu = false;
                 sscreen_type = 0;
 

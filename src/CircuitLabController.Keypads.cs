@@ -173,8 +173,8 @@ public partial class CircuitLabController : MonoBehaviour {
                     ResistanceInputEnabled = false;
                     banji = false;
                     // Both flags are raised on every successful confirm, resistor or capacitor.
-                    FlagSecondary = true;
-                    FlagPrimary = true;
+                    RedrawCh2 = true;
+                    RedrawCh1 = true;
                 }
                 else if (ResistanceUnit == 2)
                 {
@@ -188,8 +188,8 @@ public partial class CircuitLabController : MonoBehaviour {
                     ResistanceInputEnabled = false;
                     banji = false;
                     ResistanceDisplay.GetComponent<Text>().text = "";
-                    FlagSecondary = true;
-                    FlagPrimary = true;
+                    RedrawCh2 = true;
+                    RedrawCh1 = true;
                 }
                 else {
                     ResistanceInputEnabled = true;
@@ -308,8 +308,8 @@ public partial class CircuitLabController : MonoBehaviour {
                     CapacitanceAccumulated = 0;
                     CapacitanceUnit = 0;
                     CapacitanceDisplay.GetComponent<Text>().text = "";
-                    FlagSecondary = true;
-                    FlagPrimary = true;
+                    RedrawCh2 = true;
+                    RedrawCh1 = true;
                 }
                 else if (CapacitanceUnit == 2) {
                     cvalue = CapacitanceAccumulated / 10;
@@ -320,8 +320,8 @@ public partial class CircuitLabController : MonoBehaviour {
                     CapacitanceDivisor = 1;
                     CapacitanceAccumulated = 0;
                     CapacitanceUnit = 0;
-                    FlagSecondary = true;
-                    FlagPrimary = true;
+                    RedrawCh2 = true;
+                    RedrawCh1 = true;
                 }
                 else {
                     CapacitanceInputEnabled = true;

@@ -11,8 +11,8 @@ public partial class CircuitLabController : MonoBehaviour {
         // (sscreen_type 1).
         if (pre_cd_type == 2 && cd_type == 1) {
             pre_cd_type = 1;
-            FlagPrimary = true;
-            FlagSecondary = true;
+            RedrawCh1 = true;
+            RedrawCh2 = true;
             sscreen_type = 1;
         }
 
@@ -78,8 +78,8 @@ public partial class CircuitLabController : MonoBehaviour {
             sscreen.GetComponent<Renderer>().material = smtdw;
             TaskUnlocked = true;
             banji = false;
-            FlagPrimary = true;
-            FlagSecondary = true;
+            RedrawCh1 = true;
+            RedrawCh2 = true;
             tl_active = true;
             time_center.SetActive(true);
             screentrigger.SetActive(true);
@@ -286,8 +286,8 @@ public partial class CircuitLabController : MonoBehaviour {
                         // flipped.
                         gnd_rotation();
                         time_center.SetActive(true);
-                        FlagPrimary = true;
-                        FlagSecondary = true;
+                        RedrawCh1 = true;
+                        RedrawCh2 = true;
                         time_center.SetActive(true);
                     }
                     if (banji && tsxy && !txy_active) {
@@ -296,8 +296,8 @@ public partial class CircuitLabController : MonoBehaviour {
                         txy_active = true;
                         time_center.SetActive(false);
                         gnd_rotation();
-                        FlagPrimary = true;
-                        FlagSecondary = true;
+                        RedrawCh1 = true;
+                        RedrawCh2 = true;
                         time_center.SetActive(false);
                     }
                 }
@@ -399,8 +399,8 @@ public partial class CircuitLabController : MonoBehaviour {
                     line.active = true;
                     banji = false;
                     tl_active = true;
-                    FlagPrimary = true;
-                    FlagSecondary = true;
+                    RedrawCh1 = true;
+                    RedrawCh2 = true;
                     banji = false;
                     if (cd_type == 2 || cd_type == 1 && hboxing == 1)
                     {
@@ -444,8 +444,8 @@ public partial class CircuitLabController : MonoBehaviour {
                     if (cd_type == 2 || cd_type==1 && hboxing == 1)
                     {
                         banji = false;
-                        FlagPrimary = true;
-                        FlagSecondary = true;
+                        RedrawCh1 = true;
+                        RedrawCh2 = true;
                         tl1_active = true;
                         if (rc_type == 1)
                         {
@@ -487,8 +487,8 @@ public partial class CircuitLabController : MonoBehaviour {
                 Rline.SetActive(true);
                 Cline.SetActive(false);
                 rc_type = 1;
-                FlagPrimary = true;
-                FlagSecondary = true;
+                RedrawCh1 = true;
+                RedrawCh2 = true;
                 RcSwitchRequested = false;
                 if (tl1_active) { 
                     rc1_logo.GetComponent<Text>().text = "积分电路";
@@ -503,8 +503,8 @@ public partial class CircuitLabController : MonoBehaviour {
                 Rline.SetActive(false);
                 Cline.SetActive(true);
                 rc_type = 2;
-                FlagPrimary = true;
-                FlagSecondary = true;
+                RedrawCh1 = true;
+                RedrawCh2 = true;
                 RcSwitchRequested = false;
                 if (tl1_active) { 
                     rc1_logo.GetComponent<Text>().text = "微分电路";
@@ -519,9 +519,9 @@ public partial class CircuitLabController : MonoBehaviour {
             //独立通道显示
 
             if (tl_active || tl1_active){
-                // Traces are rebuilt only when FlagPrimary or FlagSecondary is set. Both flags are
+                // Traces are rebuilt only when RedrawCh1 or RedrawCh2 is set. Both flags are
                 // cleared afterwards, so an unchanged scene is not redrawn every frame.
-                if (FlagSecondary || FlagPrimary){
+                if (RedrawCh2 || RedrawCh1){
                     if (cd_type == 1)
                     {
                         
@@ -586,12 +586,12 @@ public partial class CircuitLabController : MonoBehaviour {
                                 {
                                     // Outside X-Y mode, each channel is redrawn only if its own
                                     // flag is set.
-                                    if (tl_active && FlagPrimary)
+                                    if (tl_active && RedrawCh1)
                                     {
                                         VectorLine.Destroy(ref line);
                                         drawsine();
                                     }
-                                    if (tl1_active && FlagSecondary)
+                                    if (tl1_active && RedrawCh2)
                                     {
                                         VectorLine.Destroy(ref line1);
                                         drawCH2sine();
@@ -645,8 +645,8 @@ public partial class CircuitLabController : MonoBehaviour {
                                 drawpulse();
                                 break;
                         }
-                        FlagPrimary = false;
-                        FlagSecondary = false;
+                        RedrawCh1 = false;
+                        RedrawCh2 = false;
                     }else{
                         if(tl_active)
                         {
@@ -658,8 +658,8 @@ public partial class CircuitLabController : MonoBehaviour {
                             VectorLine.Destroy(ref line1);
                             drawgnd2();
                         }
-                        FlagPrimary = false;
-                        FlagSecondary = false;}
+                        RedrawCh1 = false;
+                        RedrawCh2 = false;}
                     }
                 }
             }
@@ -667,7 +667,7 @@ public partial class CircuitLabController : MonoBehaviour {
             if (tl_active || tl1_active){
                 // In mode 2, channel 1 shows the square wave that drives the RC circuit and
                 // channel 2 shows the circuit's response.
-                if (FlagSecondary|| FlagPrimary){
+                if (RedrawCh2|| RedrawCh1){
                     if (cd_type == 2) {
                         if (thboxingshuchu == true){
                         f_value = FreqFactor * FreqScaleTable[FreqUnitIndex];  
@@ -725,25 +725,25 @@ public partial class CircuitLabController : MonoBehaviour {
                                     VectorLine.Destroy(ref line);
                                     break;
                              case 2:
-                                    if (FlagPrimary) { 
+                                    if (RedrawCh1) { 
                                     VectorLine.Destroy(ref line);       
                                     drawsquare();
-                                    FlagPrimary = false;
+                                    RedrawCh1 = false;
                                     }
                                     break;                     
                          }                   
                         }
                         // Each trace is redrawn only when its own flag is set, and the flag is
                         // cleared afterwards. The circuit type chooses which RC trace is drawn.
-                        if (tl1_active && rc_type == 1 && FlagSecondary) { 
+                        if (tl1_active && rc_type == 1 && RedrawCh2) { 
                           VectorLine.Destroy(ref line1);
                           drawRC3();
-                          FlagSecondary = false;
+                          RedrawCh2 = false;
                         }
-                        if (tl1_active && rc_type == 2 && FlagSecondary) { 
+                        if (tl1_active && rc_type == 2 && RedrawCh2) { 
                           VectorLine.Destroy(ref line1);                              
                           drawRC4();
-                          FlagSecondary = false;
+                          RedrawCh2 = false;
                         }
                        }else{
                         if(tl_active)
@@ -756,8 +756,8 @@ public partial class CircuitLabController : MonoBehaviour {
                             VectorLine.Destroy(ref line1);
                             drawgnd2();
                         }
-                        FlagPrimary = false;
-                        FlagSecondary = false;}
+                        RedrawCh1 = false;
+                        RedrawCh2 = false;}
 
                     }
                 }
@@ -891,8 +891,8 @@ public partial class CircuitLabController : MonoBehaviour {
             yoffest = 0;
             yoffest1 = 0;
             banji = false;
-            FlagPrimary = true;
-            FlagSecondary = true;
+            RedrawCh1 = true;
+            RedrawCh2 = true;
             tl_active = true;
             gnd_control(yoffest);
             gnd1_control(yoffest1);
@@ -932,8 +932,8 @@ public partial class CircuitLabController : MonoBehaviour {
             // channels to redraw so the traces shift.
             if (xoffest < 0.0925 ) { 
             xoffest += 0.00185f;           
-                if(tl_active){FlagPrimary=true;}
-                if(tl1_active){FlagSecondary=true;}
+                if(tl_active){RedrawCh1=true;}
+                if(tl1_active){RedrawCh2=true;}
 
             }
             time_pos_control(xoffest);
@@ -942,8 +942,8 @@ public partial class CircuitLabController : MonoBehaviour {
             banji = false;
             if (xoffest > -0.0925) { 
             xoffest -= 0.00185f;            
-                if(tl_active){FlagPrimary=true;}
-                if(tl1_active){FlagSecondary=true;}             
+                if(tl_active){RedrawCh1=true;}
+                if(tl1_active){RedrawCh2=true;}             
             }
             time_pos_control(xoffest);
         }
@@ -955,7 +955,7 @@ public partial class CircuitLabController : MonoBehaviour {
                 yoffest += 0.0072f;
                 gnd_control(yoffest); 
                 if (tl_active){
-                FlagPrimary = true;
+                RedrawCh1 = true;
                 }            
             }
         }
@@ -968,7 +968,7 @@ public partial class CircuitLabController : MonoBehaviour {
                 gnd1_control(yoffest1);
                 if (tl1_active)
                 {
-                    FlagSecondary = true;
+                    RedrawCh2 = true;
                 }
             }
         }
@@ -978,7 +978,7 @@ public partial class CircuitLabController : MonoBehaviour {
             yoffest -= 0.0072f;
             gnd_control(yoffest);   
                 if (tl_active){
-                FlagPrimary = true;
+                RedrawCh1 = true;
                 }        
             }
         }
@@ -991,7 +991,7 @@ public partial class CircuitLabController : MonoBehaviour {
                 gnd1_control(yoffest1);
                 if (tl1_active)
                 {
-                    FlagSecondary = true;
+                    RedrawCh2 = true;
                 }
             }
         }
@@ -1000,7 +1000,7 @@ public partial class CircuitLabController : MonoBehaviour {
             // ratio of the new A_coefficient to the old one, so the trigger stays at the same
             // voltage after the scale change, and the marker is moved to match.
             if (VoltExponent > 0&&tl_active) { 
-                VoltExponent--;FlagPrimary=true;
+                VoltExponent--;RedrawCh1=true;
                 trigoffest = trigoffest*A_coefficient[VoltExponent]/A_coefficient[VoltExponent + 1];//调整线
                 trigger_pos_control(trigoffest);
             }
@@ -1012,14 +1012,14 @@ public partial class CircuitLabController : MonoBehaviour {
         {
             // circle_v is channel 2's volt/div index and has the same 0 to 12 range. The trigger
             // level is not rescaled for it.
-            if (circle_v > 0 && tl1_active) { circle_v--; FlagSecondary=true; }
+            if (circle_v > 0 && tl1_active) { circle_v--; RedrawCh2=true; }
             banji = false;
             StdVoltUnit2.GetComponent<Text>().text = VoltUnits[circle_v];
             StdVoltUnit32.GetComponent<Text>().text = VoltUnits[circle_v];
         }
         if (tsvscale && banji && TurnAnticlockwise) {
             if (VoltExponent < 12&&tl_active) { 
-                VoltExponent++;FlagPrimary=true;
+                VoltExponent++;RedrawCh1=true;
                 trigoffest = trigoffest*A_coefficient[VoltExponent]/A_coefficient[VoltExponent - 1];//调整线
                 trigger_pos_control(trigoffest);
             }
@@ -1030,7 +1030,7 @@ public partial class CircuitLabController : MonoBehaviour {
         }
         if (tsvscale1 && banji && TurnAnticlockwise)
         {
-            if (circle_v < 12 && tl1_active) { circle_v++; FlagSecondary=true;}
+            if (circle_v < 12 && tl1_active) { circle_v++; RedrawCh2=true;}
             banji = false;
             StdVoltUnit2.GetComponent<Text>().text = VoltUnits[circle_v];
             StdVoltUnit32.GetComponent<Text>().text = VoltUnits[circle_v];
@@ -1043,8 +1043,8 @@ public partial class CircuitLabController : MonoBehaviour {
             if (FreqExponent < 24){
                 if (tl1_active||tl_active){ 
                     FreqExponent++;
-                        if(tl_active){FlagPrimary=true;}
-                        if(tl1_active){FlagSecondary=true;}
+                        if(tl_active){RedrawCh1=true;}
+                        if(tl1_active){RedrawCh2=true;}
                     xoffest = xoffest * W_coefficient[FreqExponent] / W_coefficient[FreqExponent - 1];
 
                 }
@@ -1060,8 +1060,8 @@ public partial class CircuitLabController : MonoBehaviour {
             if (FreqExponent > 0){
                 if (tl1_active||tl_active){
                     FreqExponent--;
-                        if(tl_active){FlagPrimary=true;}
-                        if(tl1_active){FlagSecondary=true;}
+                        if(tl_active){RedrawCh1=true;}
+                        if(tl1_active){RedrawCh2=true;}
                     xoffest = xoffest * W_coefficient[FreqExponent] / W_coefficient[FreqExponent + 1];
                 }
             }          

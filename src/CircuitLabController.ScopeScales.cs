@@ -54,13 +54,13 @@ public partial class CircuitLabController : MonoBehaviour
 		}
 		t_value = false;
 		if (cd_type == 1) {
-			FlagPrimary = true;
-			FlagSecondary = true;
+			RedrawCh1 = true;
+			RedrawCh2 = true;
 		}
 
 		if (cd_type == 2) {
-			FlagPrimary = true;
-			FlagSecondary = true;
+			RedrawCh1 = true;
+			RedrawCh2 = true;
 		}
 			// The three tests on 1 / f_value cover disjoint ranges: f in [4, 10), f in (2, 4) and
 			// f in [1, 2]. Only one branch runs, so overwriting FreqExponent inside a branch

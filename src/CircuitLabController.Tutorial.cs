@@ -133,9 +133,9 @@ public partial class CircuitLabController : MonoBehaviour
                     if (banji == true && tsautoset == true && touchthing == true)
                     {
                         test1++;
-                        // FlagPrimary is set only when autoset is accepted here and in step 18 of
+                        // RedrawCh1 is set only when autoset is accepted here and in step 18 of
                         // level 4. Nothing in this method clears it.
-                        FlagPrimary = true;
+                        RedrawCh1 = true;
                         task3.GetComponent<Text>().text = "";
                     }
                 }
@@ -721,7 +721,7 @@ public partial class CircuitLabController : MonoBehaviour
                         task5.GetComponent<Text>().text = "";
                     }
                 }
-                // After autoset is accepted, FlagPrimary is set and the next step moves to the
+                // After autoset is accepted, RedrawCh1 is set and the next step moves to the
                 // observe view.
                 if (test4==18)
                 {
@@ -730,7 +730,7 @@ public partial class CircuitLabController : MonoBehaviour
                     task3.GetComponent<Text>().text = "点击autoset调节波形";
                     if (banji == true && tsautoset == true && touchthing == true)
                     {
-                        test4++; FlagPrimary = true;
+                        test4++; RedrawCh1 = true;
                         task3.GetComponent<Text>().text = "";
                     }
                 }

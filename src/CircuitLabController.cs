@@ -635,8 +635,8 @@ public partial class CircuitLabController : MonoBehaviour
     public float yoffest = 30f;//TIME偏移 前30 后-15
     public float yoffest1 = 45f;//TRIG偏移 前30 后-15
 
-    public bool FlagPrimary = true;
-    public bool FlagSecondary = true;
+    public bool RedrawCh1 = true;
+    public bool RedrawCh2 = true;
 
     public Text time_offest; //作为显示偏移屏幕的变量
     public Text trig_voltage; //作为显示偏移屏幕的变量
