@@ -839,7 +839,7 @@ public partial class CircuitLabController : MonoBehaviour
     {
        
         sscreen.GetComponent<Renderer>().material=anjian;
-        TaskUnlocked = false;
+        ScopeOn = false;
         // VectorLine.Destroy takes the lines by ref, so the line fields are reset too.
         VectorLine.Destroy(ref line);
         VectorLine.Destroy(ref line1);

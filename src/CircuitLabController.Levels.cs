@@ -223,7 +223,7 @@ public partial class CircuitLabController : MonoBehaviour
         {
             hanguanji();
             shiguanji();
-            TaskUnlocked = false;
+            ScopeOn = false;
             TurnAnticlockwise = true;
             TurnClockwise = false;
             transform.localPosition = new Vector3(-0.642f, 0.7f, 1.6501f);
@@ -239,7 +239,7 @@ public partial class CircuitLabController : MonoBehaviour
         {
             hanguanji();
             shiguanji();
-            TaskUnlocked = false;
+            ScopeOn = false;
             transform.localPosition = new Vector3(-0.642f, 0.7f, 1.6501f);
             taskmodel.SetActive(true);
             personweizhi = new Vector3(-0.563f, 0.7f, 1.317f);
@@ -250,7 +250,7 @@ public partial class CircuitLabController : MonoBehaviour
         {
             hanguanji();
             shiguanji();
-            TaskUnlocked = false;
+            ScopeOn = false;
             transform.localPosition = new Vector3(-0.642f, 0.7f, 1.6501f);
             taskmodel.SetActive(true);
             personweizhi = new Vector3(-0.563f, 0.7f, 1.317f);
@@ -261,7 +261,7 @@ public partial class CircuitLabController : MonoBehaviour
         {
             hanguanji();
             shiguanji();
-            TaskUnlocked = false;
+            ScopeOn = false;
             transform.localPosition = new Vector3(-0.642f, 0.7f, 1.6501f);
             taskmodel.SetActive(true);
             personweizhi = new Vector3( - 0.943f, 0.7f, - 1.743f);
@@ -325,7 +325,7 @@ public partial class CircuitLabController : MonoBehaviour
                     cd1();
                     hanguanji();
                     shiguanji();
-                    TaskUnlocked = false;
+                    ScopeOn = false;
                     TurnAnticlockwise = true;
                     TurnClockwise = false;
                     transform.localPosition = new Vector3(-0.642f, 0.7f, 1.6501f);
@@ -344,8 +344,8 @@ public partial class CircuitLabController : MonoBehaviour
                         if (OutputEnabled && hboxing == 1 && FreqFactor == 1f && FrequencyUnits[FreqUnitIndex] == "KHZ" && AmplitudeValue == 60f && AmplitudeUnits[AmplitudeUnitIndex] == "mVpp" && DcOffset == 0f && thboxingshuchu)
                         {
                         Debug.Log("YYYx");
-                            // The "next" marker appears only after the task has been unlocked.
-                            if (TaskUnlocked)
+                            // The "next" marker appears only while the scope is on.
+                            if (ScopeOn)
                             {
                                 customsmark.transform.localPosition = new Vector3(-0.8324f, 1.26f, 0.371f);
                                 nextcustom.GetComponent<Text>().text = "下一步";
@@ -371,7 +371,7 @@ public partial class CircuitLabController : MonoBehaviour
                         task22.GetComponent<Text>().text = "B、函数信号发生器输出正弦波信号，设定其频率5KHZ、峰峰值为0.5V、直流偏移为0.5V，用示波器观测函数信号发生器的输出信号，记录信号源和示波器测量数据。";
                         // The amplitude is checked as 500 in mVpp and the offset as 500 in mV,
                         // which is the task's 0.5 V written in millivolts. ofesst index 0 is "mV".
-                        if (OutputEnabled && hboxing == 1 && FreqFactor == 5f && FrequencyUnits[FreqUnitIndex] == "KHZ" && AmplitudeValue == 500f && AmplitudeUnits[AmplitudeUnitIndex] == "mVpp" && DcOffset == 500f && ofesst[OffsetUnitIndex] == "mV" && thboxingshuchu&& TaskUnlocked)
+                        if (OutputEnabled && hboxing == 1 && FreqFactor == 5f && FrequencyUnits[FreqUnitIndex] == "KHZ" && AmplitudeValue == 500f && AmplitudeUnits[AmplitudeUnitIndex] == "mVpp" && DcOffset == 500f && ofesst[OffsetUnitIndex] == "mV" && thboxingshuchu&& ScopeOn)
                         {
                             customsmark.transform.localPosition = new Vector3(-0.8324f, 1.26f, 0.371f);
                             nextcustom.GetComponent<Text>().text = "下一步";
@@ -391,7 +391,7 @@ public partial class CircuitLabController : MonoBehaviour
                         task22.GetComponent<Text>().text = "C.函数信号发生器输出单向正脉冲信号，设定其周期为0.1ms、峰峰值为2V、占空比为50%、直流偏移为零，用示波器观测函数信号发生器的输出信号，记录信号源和示波器测量数据。";
                         // hboxing 4 is the pulse waveform. FreqFactor 10 on "KHZ" gives 10 kHz,
                         // and 1 / 10 kHz = 0.1 ms, the period the task asks for.
-                        if (OutputEnabled && hboxing == 4 && FreqFactor == 10f && FrequencyUnits[FreqUnitIndex] == "KHZ" && AmplitudeValue == 2f && AmplitudeUnits[AmplitudeUnitIndex] == "Vpp" && DcOffset == 0f && DutyCycle == 50f && thboxingshuchu&& TaskUnlocked)
+                        if (OutputEnabled && hboxing == 4 && FreqFactor == 10f && FrequencyUnits[FreqUnitIndex] == "KHZ" && AmplitudeValue == 2f && AmplitudeUnits[AmplitudeUnitIndex] == "Vpp" && DcOffset == 0f && DutyCycle == 50f && thboxingshuchu&& ScopeOn)
                         {
                             customsmark.transform.localPosition = new Vector3(-0.8324f, 1.26f, 0.371f);
                             nextcustom.GetComponent<Text>().text = "下一步";
@@ -412,7 +412,7 @@ public partial class CircuitLabController : MonoBehaviour
                         task22.GetComponent<Text>().text = "D.函数信号发生器输出单向正脉冲信号，设定其周期为1ms、峰峰值为2V、占空比为30%、直流偏移为1V，用示波器观测函数信号发生器的输出信号，记录信号源和示波器测量数据，并计算其实际直流分量。";
                         // 1 kHz gives a 1 ms period. Here the offset must be 1 with the "V" unit,
                         // so a value of 1000 mV does not match.
-                        if (OutputEnabled && hboxing == 4 && FreqFactor == 1f && FrequencyUnits[FreqUnitIndex] == "KHZ" && AmplitudeValue == 2f && AmplitudeUnits[AmplitudeUnitIndex] == "Vpp" && DcOffset == 1f && DutyCycle == 30f && ofesst[OffsetUnitIndex] == "V" && thboxingshuchu&& TaskUnlocked)
+                        if (OutputEnabled && hboxing == 4 && FreqFactor == 1f && FrequencyUnits[FreqUnitIndex] == "KHZ" && AmplitudeValue == 2f && AmplitudeUnits[AmplitudeUnitIndex] == "Vpp" && DcOffset == 1f && DutyCycle == 30f && ofesst[OffsetUnitIndex] == "V" && thboxingshuchu&& ScopeOn)
                         {
                             customsmark.transform.localPosition = new Vector3(-0.8324f, 1.26f, 0.371f);
                             // On the last step the label changes to signal the end of the
@@ -452,7 +452,7 @@ public partial class CircuitLabController : MonoBehaviour
                         control.customstart = false;
                         hanguanji();
                         shiguanji();
-                        TaskUnlocked = false;
+                        ScopeOn = false;
                         transform.localPosition = new Vector3(-0.642f, 0.7f, 1.6501f);
                         taskmodel.SetActive(true);
                         personweizhi = new Vector3(-0.563f, 0.7f, 1.317f);
@@ -477,7 +477,7 @@ public partial class CircuitLabController : MonoBehaviour
                                 Debug.Log("rrrrrg");
                                     // tl_active and tl1_active must both be on: these are the two
                                     // traces of the dual-trace method.
-                                    if (TaskUnlocked && tl_active && tl1_active)
+                                    if (ScopeOn && tl_active && tl1_active)
                                     {
                                     Debug.Log("wwwww");
                                     customsmark.transform.localPosition = new Vector3(-0.8324f, 1.26f, 0.371f);
@@ -501,7 +501,7 @@ public partial class CircuitLabController : MonoBehaviour
                         task22.GetComponent<Text>().text = "B．椭圆法测试输入信号ui和电容上信号uC的相位差，如图2所示。记录信号源和示波器测量数据，列出相位差计算过程。";
                         // Same circuit and source checks as step A, plus txy_active, the X-Y
                         // display used for the ellipse method.
-                        if (rvalue == 1000 && cvalue < 0.0101 && cvalue > 0.0099 && OutputEnabled && hboxing == 1 && FreqFactor == 1f && FrequencyUnits[FreqUnitIndex] == "KHZ" && AmplitudeValue == 1 && AmplitudeUnits[AmplitudeUnitIndex] == "Vpp" && thboxingshuchu && TaskUnlocked && tl_active && tl1_active&&txy_active)
+                        if (rvalue == 1000 && cvalue < 0.0101 && cvalue > 0.0099 && OutputEnabled && hboxing == 1 && FreqFactor == 1f && FrequencyUnits[FreqUnitIndex] == "KHZ" && AmplitudeValue == 1 && AmplitudeUnits[AmplitudeUnitIndex] == "Vpp" && thboxingshuchu && ScopeOn && tl_active && tl1_active&&txy_active)
                         {
                             customsmark.transform.localPosition = new Vector3(-0.8324f, 1.26f, 0.371f);
                             nextcustom.GetComponent<Text>().text = "下一关";
@@ -536,7 +536,7 @@ public partial class CircuitLabController : MonoBehaviour
                         control.customstart = false;
                         hanguanji();
                         shiguanji();
-                        TaskUnlocked = false;
+                        ScopeOn = false;
                         transform.localPosition = new Vector3(-0.642f, 0.7f, 1.6501f);
                         taskmodel.SetActive(true);
                         personweizhi = new Vector3(-0.563f, 0.7f, 1.317f);
@@ -548,7 +548,7 @@ public partial class CircuitLabController : MonoBehaviour
                         task22.GetComponent<Text>().text = "A.用10KΩ电阻和10nF电容组成一阶RC积分电路，电路如图3所示。\n①输入f = 20KHZ、幅度为5V、占空比为50 % 的单向正脉冲信号。如图3所示，用示波器观测一阶RC积分电路的输入和输出信号，并记录信号源和示波器测量数据。\n②输入信号频率改为f = 2KHZ，重复①操作。";
                         // The integrator steps require ModeToggleEnabled to be off. The
                         // differentiator steps (move 3 and 4) require it to be on.
-                        if (rvalue == 10000 && cvalue > 0.00099 && cvalue < 0.0011&&OutputEnabled && hboxing == 4 && FreqFactor == 20f && FrequencyUnits[FreqUnitIndex] == "KHZ" && AmplitudeValue == 5f && AmplitudeUnits[AmplitudeUnitIndex] == "Vpp" && DutyCycle == 50f && thboxingshuchu&& TaskUnlocked && !ModeToggleEnabled)
+                        if (rvalue == 10000 && cvalue > 0.00099 && cvalue < 0.0011&&OutputEnabled && hboxing == 4 && FreqFactor == 20f && FrequencyUnits[FreqUnitIndex] == "KHZ" && AmplitudeValue == 5f && AmplitudeUnits[AmplitudeUnitIndex] == "Vpp" && DutyCycle == 50f && thboxingshuchu&& ScopeOn && !ModeToggleEnabled)
                         {
                             customsmark.transform.localPosition = new Vector3(-0.8324f, 1.26f, 0.371f);
                             nextcustom.GetComponent<Text>().text = "下一步";
@@ -575,7 +575,7 @@ public partial class CircuitLabController : MonoBehaviour
                         task22.GetComponent<Text>().text = "A.用10KΩ电阻和10nF电容组成一阶RC积分电路，电路如图3所示。\n①输入f = 20KHZ、幅度为5V、占空比为50 % 的单向正脉冲信号。如图3所示，用示波器观测一阶RC积分电路的输入和输出信号，并记录信号源和示波器测量数据。\n②输入信号频率改为f = 2KHZ，重复①操作。";
                     // Same as step A, except FreqFactor 2 on "KHZ", which gives the 2 kHz of part
                     // 2.
-                    if (rvalue == 10000 && cvalue > 0.00099 && cvalue < 0.0011 && OutputEnabled && hboxing == 4 && FreqFactor == 2f && FrequencyUnits[FreqUnitIndex] == "KHZ" && AmplitudeValue == 5f && AmplitudeUnits[AmplitudeUnitIndex] == "Vpp" && DutyCycle == 50f && thboxingshuchu && TaskUnlocked && !ModeToggleEnabled)
+                    if (rvalue == 10000 && cvalue > 0.00099 && cvalue < 0.0011 && OutputEnabled && hboxing == 4 && FreqFactor == 2f && FrequencyUnits[FreqUnitIndex] == "KHZ" && AmplitudeValue == 5f && AmplitudeUnits[AmplitudeUnitIndex] == "Vpp" && DutyCycle == 50f && thboxingshuchu && ScopeOn && !ModeToggleEnabled)
                     {
                         customsmark.transform.localPosition = new Vector3(-0.8324f, 1.26f, 0.371f);
                         nextcustom.GetComponent<Text>().text = "下一步";
@@ -593,7 +593,7 @@ public partial class CircuitLabController : MonoBehaviour
                     if (move == 3)
                     {
                         task22.GetComponent<Text>().text = "B.用20KΩ电阻和0.47nF电容组成一阶RC微分电路，电路如图4所示。\n①输入f = 5KHZ、幅度为5V、占空比为50 % 的单向正脉冲信号。如图4所示，用示波器观测一阶RC微分电路的输入和输出信号，并记录信号源和示波器测量数据。\n②改为C为100nF，重复①操作。\n③在满足微分电路条件的波形中测量时间常数，并记录数据。";
-                        if (rvalue == 20000 && cvalue > 0.0000465 && cvalue < 0.0000475&&OutputEnabled && hboxing == 4 && FreqFactor == 5f && FrequencyUnits[FreqUnitIndex] == "KHZ" && AmplitudeValue == 5f && AmplitudeUnits[AmplitudeUnitIndex] == "Vpp" && DutyCycle == 50f && thboxingshuchu && TaskUnlocked&& ModeToggleEnabled)
+                        if (rvalue == 20000 && cvalue > 0.0000465 && cvalue < 0.0000475&&OutputEnabled && hboxing == 4 && FreqFactor == 5f && FrequencyUnits[FreqUnitIndex] == "KHZ" && AmplitudeValue == 5f && AmplitudeUnits[AmplitudeUnitIndex] == "Vpp" && DutyCycle == 50f && thboxingshuchu && ScopeOn&& ModeToggleEnabled)
                         {
                             customsmark.transform.localPosition = new Vector3(-0.8324f, 1.26f, 0.371f);
                             nextcustom.GetComponent<Text>().text = "下一步";
@@ -613,7 +613,7 @@ public partial class CircuitLabController : MonoBehaviour
                     task22.GetComponent<Text>().text = "B.用20KΩ电阻和0.47nF电容组成一阶RC微分电路，电路如图4所示。\n①输入f = 5KHZ、幅度为5V、占空比为50 % 的单向正脉冲信号。如图4所示，用示波器观测一阶RC微分电路的输入和输出信号，并记录信号源和示波器测量数据。\n②改为C为100nF，重复①操作。\n③在满足微分电路条件的波形中测量时间常数，并记录数据。";
                     // The capacitance window here is 0.0099 to 0.0101, the 100 nF of part 2. The
                     // resistance and source checks are the same as in step 3.
-                    if (rvalue == 20000 && cvalue >0.0099  && cvalue < 0.0101&& OutputEnabled && hboxing == 4 && FreqFactor == 5f && FrequencyUnits[FreqUnitIndex] == "KHZ" && AmplitudeValue == 5f && AmplitudeUnits[AmplitudeUnitIndex] == "Vpp" && DutyCycle == 50f && thboxingshuchu && TaskUnlocked && ModeToggleEnabled)
+                    if (rvalue == 20000 && cvalue >0.0099  && cvalue < 0.0101&& OutputEnabled && hboxing == 4 && FreqFactor == 5f && FrequencyUnits[FreqUnitIndex] == "KHZ" && AmplitudeValue == 5f && AmplitudeUnits[AmplitudeUnitIndex] == "Vpp" && DutyCycle == 50f && thboxingshuchu && ScopeOn && ModeToggleEnabled)
                     {
                         customsmark.transform.localPosition = new Vector3(-0.8324f, 1.26f, 0.371f);
                         nextcustom.GetComponent<Text>().text = "下一关";
@@ -648,7 +648,7 @@ public partial class CircuitLabController : MonoBehaviour
                         cd3();
                         hanguanji();
                         shiguanji();
-                        TaskUnlocked = false;
+                        ScopeOn = false;
                         transform.localPosition = new Vector3(-0.642f, 0.7f, 1.6501f);
                         taskmodel.SetActive(true);
                         personweizhi = new Vector3(-0.943f, 0.7f, -1.743f);

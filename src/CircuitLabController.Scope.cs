@@ -74,9 +74,9 @@ public partial class CircuitLabController : MonoBehaviour {
         }
 
         //电源开关打开
-        if (banji && tskaiguan && !TaskUnlocked){
+        if (banji && tskaiguan && !ScopeOn){
             sscreen.GetComponent<Renderer>().material = smtdw;
-            TaskUnlocked = true;
+            ScopeOn = true;
             banji = false;
             RedrawCh1 = true;
             RedrawCh2 = true;
@@ -142,13 +142,13 @@ public partial class CircuitLabController : MonoBehaviour {
             circle_v = 7;
         }
         //电源开关关闭
-        if (banji && tskaiguan && TaskUnlocked)
+        if (banji && tskaiguan && ScopeOn)
         {
             // Power-off destroys both traces and returns every position offset, including the
             // trigger, to zero. It also moves the markers back to match, so that the next power-on
             // starts from a consistent state.
             sscreen.GetComponent<Renderer>().material = anjian;
-            TaskUnlocked = false;
+            ScopeOn = false;
             //屏幕隐藏
             VectorLine.Destroy(ref line);
             VectorLine.Destroy(ref line1);
@@ -195,7 +195,7 @@ public partial class CircuitLabController : MonoBehaviour {
             if (cd_type == 2)
             {
                 // In mode 2, tl1_active is set back to true even though power is off. The final
-                // block of this method still destroys both lines every frame while TaskUnlocked is
+                // block of this method still destroys both lines every frame while ScopeOn is
                 // false.
                 tl1_active = true;
                 StdTimeUnit3.GetComponent<Text>().text = TimeUnits[res_i_f];
@@ -206,7 +206,7 @@ public partial class CircuitLabController : MonoBehaviour {
         }
 
         //公共屏幕变量规则
-        if (TaskUnlocked){
+        if (ScopeOn){
             // sscreen_type 0 to 3 are requests: 0 hides all panels, 1 shows only panel 1, 2 shows
             // only panel 2, and 3 shows only panel 3. Each request is applied once and then moved
             // to a settled state between 5 and 8, so SetActive is not called every frame. The menu
@@ -764,7 +764,7 @@ public partial class CircuitLabController : MonoBehaviour {
             }
         }
         //电源开关关闭
-        if (TaskUnlocked == false)
+        if (ScopeOn == false)
         {
             VectorLine.Destroy(ref line);
             VectorLine.Destroy(ref line1);

@@ -618,7 +618,7 @@ public partial class CircuitLabController : MonoBehaviour
 
     public List<Vector3> points1 = new List<Vector3>();
 
-    public bool TaskUnlocked = false;
+    public bool ScopeOn = false;
 
 
 

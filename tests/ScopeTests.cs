@@ -169,7 +169,7 @@ public class ScopeTests
             lab.Run("frames 2", "look", "frames 1");
             Assert.Equal(1, Scope(lab).cd_type);
             lab.Run("look shi-power", "frames 120", "look", "frames 1");
-            Assert.True(Scope(lab).TaskUnlocked);
+            Assert.True(Scope(lab).ScopeOn);
             Assert.Contains("Line 2 x -0.9281..-0.7434 y 1.09..1.09", lab.Run("lines"));
         }
     }
