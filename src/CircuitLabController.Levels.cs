@@ -656,7 +656,7 @@ public partial class CircuitLabController : MonoBehaviour
                         // position. These positions are not restored by the other experiments.
                         currenttask.transform.localPosition= new Vector3(-0.81f, 1.01f, - 0.451f);
                         textcurrenttask.transform.localPosition = new Vector3(-0.315f, 0.065f, -0.768f);
-                        textcurrenttask.transform.localRotation = Quaternion.Euler(0, 0, 0); ;
+                        textcurrenttask.transform.localRotation = Quaternion.Euler(0, 0, 0);
                         task.GetComponent<Text>().text = "实验四";
                         task11.GetComponent<Text>().text = "实验任务：进一步熟悉直流稳压源和万用表的使用，掌握有源二端网络等效参数的测试方法。完成以下如图5所示的有源二端网络内阻测量实验内容：";
                     }
